@@ -477,9 +477,9 @@ namespace Learn
                 line = tempFileReader.ReadLine();
                 wordLine = line.Split('\t');
                 nhkWord = new NHKWord();
-                nhkWord.W = wordLine[0];
-                nhkWord.R = wordLine[1];
-                nhkWord.S = wordLine[2];
+                nhkWord.Writing = wordLine[0];
+                nhkWord.Reading = wordLine[1];
+                nhkWord.FileId = wordLine[2];
                 nhkWordList.Add(nhkWord);
             }
             tempFileReader.Close();
@@ -565,7 +565,7 @@ namespace Learn
             StreamWriter sw = new StreamWriter(nhkCustomCfgFilePath, false, Encoding.UTF8);
             foreach (NHKWord nword in userNhkWordList)
             {
-                sw.WriteLine(nword.W + "\t" + nword.R + "\t" + nword.S);
+                sw.WriteLine(nword.Writing + "\t" + nword.Reading + "\t" + nword.FileId);
             }
             sw.Close();
             sw = null;
@@ -606,10 +606,10 @@ namespace Learn
                         line = line.Replace("<tab>", "\t");
                         wordLine = line.Split('\t');
                         nhkWord = new NHKWord();
-                        nhkWord.W = wordLine[0];
-                        nhkWord.R = wordLine[1];
-                        nhkWord.S = wordLine[2];
-                        if (File.Exists(strSoundDir + nhkWord.S))
+                        nhkWord.Writing = wordLine[0];
+                        nhkWord.Reading = wordLine[1];
+                        nhkWord.FileId = wordLine[2];
+                        if (File.Exists(strSoundDir + nhkWord.FileId))
                         {
                             userNhkWordList.Add(nhkWord);
                         }
@@ -1225,11 +1225,11 @@ namespace Learn
                         for (pcarr = arrCompareHani[0]; pcarr < arrCompareHani[1]; pcarr++)
                         {
                             nhkWord = nhkWordList[pcarr];
-                            if (nhkWord.W == word.getWord()
-                                || nhkWord.R == word.getRead()
-                                || nhkWord.R == furi)
+                            if (nhkWord.Writing == word.getWord()
+                                || nhkWord.Reading == word.getRead()
+                                || nhkWord.Reading == furi)
                             {
-                                word.SoundId = nhkWord.S;
+                                word.SoundId = nhkWord.FileId;
                                 break;
                             }
                         }
