@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -3066,7 +3066,9 @@ namespace Learn
             // The speech COM object is released explicitly rather than left to finalization.
             if (spVoice != null)
             {
+#if !MONO_LINUX
                 Marshal.ReleaseComObject(spVoice);
+#endif
                 spVoice = null;
             }
 
