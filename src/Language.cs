@@ -94,7 +94,12 @@ namespace Learn
         {
             List<string> filelist = new List<string>();
             // appPath must not end with a backslash, or the path gets a doubled separator.
-            string languagePah = appPath + "\\language\\";
+            string languagePah = appPath +
+#if MONO_LINUX
+                "/language/";
+#else
+                "\\language\\";
+#endif
             if (!Directory.Exists(languagePah))
             {
                 // On the first run the folder is made and seeded with the built-in Chinese text.
@@ -131,7 +136,12 @@ namespace Learn
 
         public void LoadMLanguage(string appPath, string lang)
         {
-            string languagePath = appPath + "\\language\\";
+            string languagePath = appPath +
+#if MONO_LINUX
+                "/language/";
+#else
+                "\\language\\";
+#endif
             bool fileExists = false;
             if (!string.IsNullOrEmpty(lang))
             {
