@@ -1593,9 +1593,15 @@ namespace Learn
             string imageName = string.Empty;
             // Image files are kept under images in the start-up folder. A missing file means no
             // image.
-            if (File.Exists(Application.StartupPath + "\\images\\" + currentSetting.BackgroundImage))
+            string imageDir =
+#if MONO_LINUX
+                "/images/";
+#else
+                "\\images\\";
+#endif
+            if (File.Exists(Application.StartupPath + imageDir + currentSetting.BackgroundImage))
             {
-                imageName = Application.StartupPath + "\\images\\" + currentSetting.BackgroundImage; 
+                imageName = Application.StartupPath + imageDir + currentSetting.BackgroundImage; 
             }
             if (!string.IsNullOrEmpty(imageName))
             {
