@@ -89,7 +89,7 @@ namespace Learn.form
             {
                 cmbBook.Items.Add(book.getKey());
             }
-            cmbBook.SelectedIndex = s.BookIndex < cmbBook.Items.Count ? s.BookIndex : -1;
+            cmbBook.SelectedIndex = s.BookIndex >= 0 && s.BookIndex < cmbBook.Items.Count ? s.BookIndex : -1;
             setNumber(numShowTime, s.ShowTime);
             chkShowDesc.Checked = s.ShowDesc;
             chkShowDescTogether.Checked = s.ShowDescTogether;
