@@ -1686,10 +1686,11 @@ namespace Learn
                     item.BackColor =Color.SkyBlue;
                 }
             }
-            // If no item matched, the last task is selected.
+            // If no item matched, the plan's default day is selected: the first for a plan that
+            // starts later, else the last.
             if (selecteIndex == -1)
             {
-                selecteIndex = miTaskSelect.DropDownItems.Count - 1;
+                selecteIndex = memoryCurve.DefaultSelectedIndex;
                 ((ToolStripMenuItem)miTaskSelect.DropDownItems[selecteIndex]).Checked = true;
                 memoryCurve.SelectedIndex = selecteIndex;
             }
@@ -5065,7 +5066,7 @@ namespace Learn
                     this.btnSetting_Click(null, null);
                     break;
                 case "TaskType":
-                    int iTaskType = int.Parse(iValue);
+                    int iTaskType = currentSetting.TaskType;
                     // The task type cycles 0, 1, 2, 0.
                     iTaskType++;
                     if (iTaskType > 2)
