@@ -62,10 +62,14 @@ namespace Learn
         public static string dataDirName = "/data/";
         public static string configDirName = "/config/";
         public static string calTempFileName = "/help/_temp.001";
+        public static string nhkTempFileName = "/help/NHK.txt";
+        public static string soundDirName = "/sound/";
 #else
         public static String dataDirName = @"\data\";
         public static String configDirName = @"\config\";
         public static String calTempFileName = @"\help\_temp.001";
+        public static String nhkTempFileName = @"\help\NHK.txt";
+        public static String soundDirName = @"\sound\";
 #endif
         
         /// <summary>
@@ -441,7 +445,7 @@ namespace Learn
         /// <returns></returns>
         public List<NHKWord> readNHKWords(String startPath)
         {
-            String tmpName = startPath + "\\help\\NHK.txt";
+            String tmpName = startPath + nhkTempFileName;
             //删除临时文件 如果存在的话
             if (File.Exists(tmpName))
             {
@@ -453,7 +457,7 @@ namespace Learn
             }
             nhkWordList.Clear();
             //解压文件
-            Stream s = new FileStream(startPath + "\\config\\NHK.7z", FileMode.Open);
+            Stream s = new FileStream(startPath + configDirName + "NHK.7z", FileMode.Open);
             GZipStream decompressedStream = new GZipStream(s, CompressionMode.Decompress);
             FileStream fs = new FileStream(tmpName, FileMode.Create);
             const int PAGE_SIZE = 1024;
@@ -551,7 +555,7 @@ namespace Learn
         /// <param name="startPath">启动文件夹</param>
         public void saveUserNHKFile(String startPath)
         {
-            String strSoundDir = startPath + "\\sound\\";
+            String strSoundDir = startPath + soundDirName;
             String nhkCustomCfgFilePath = strSoundDir + "sound.ini";
             String nhkCustomCfgFilePathBak = nhkCustomCfgFilePath + ".bak";
 
@@ -593,7 +597,7 @@ namespace Learn
             String line = String.Empty;
             NHKWord nhkWord;
             String[] wordLine;
-            String strSoundDir = startPath + "\\sound\\";
+            String strSoundDir = startPath + soundDirName;
             String nhkCustomCfgFilePath = strSoundDir + "sound.ini";
             if (File.Exists(nhkCustomCfgFilePath))
             {

@@ -3706,6 +3706,11 @@ namespace Learn
             {
                 return;
             }
+#if MONO_LINUX
+            string sep = "/";
+#else
+            string sep = "\\";
+#endif
 
             if (currentSetting.DefaultDicIndex == 0)
             {
@@ -3714,9 +3719,9 @@ namespace Learn
                     string exePath = currentSetting.EBWinDicDir;
                     // The directory setting may or may not end with a path separator. If neither
                     // file exists, the setting itself is started as the program path.
-                    if (System.IO.File.Exists(exePath + "\\" + "EBWin.exe"))
+                    if (System.IO.File.Exists(exePath + sep + "EBWin.exe"))
                     {
-                        exePath = exePath + "\\" + "EBWin.exe";
+                        exePath = exePath + sep + "EBWin.exe";
                     }
                     else if (System.IO.File.Exists(exePath + "EBWin.exe"))
                     {
@@ -3735,9 +3740,9 @@ namespace Learn
                 try
                 {
                     string exePath = currentSetting.BSDicDir;
-                    if (System.IO.File.Exists(exePath + "\\" + "BS3.exe"))
+                    if (System.IO.File.Exists(exePath + sep + "BS3.exe"))
                     {
-                        exePath = exePath + "\\" + "BS3.exe";
+                        exePath = exePath + sep + "BS3.exe";
                     }
                     else if (System.IO.File.Exists(exePath + "BS3.exe"))
                     {

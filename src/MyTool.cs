@@ -239,6 +239,11 @@ namespace Learn
         public static string getNHKWavFileName(string appPath, string nhkdir, string nhkFileID)
         {
             string fileName = null;
+#if MONO_LINUX
+            string wavDir = "/wav/", sep = "/";
+#else
+            string wavDir = "\\wav\\", sep = "\\";
+#endif
             // null, "" and "0" all mean no sound. "0" is NHKWord's default file ID.
             if (string.IsNullOrEmpty(nhkFileID) || nhkFileID == "0")
             {
@@ -246,13 +251,13 @@ namespace Learn
             }
 
             // 1)
-            fileName = appPath + "\\sound\\" + nhkFileID;
+            fileName = appPath + FileMan.soundDirName + nhkFileID;
             if (MyTool.fileExist(fileName) != null)
             {
                 return fileName;
             }
             // 2)
-            fileName = appPath + "\\wav\\" + nhkFileID;
+            fileName = appPath + wavDir + nhkFileID;
             if (MyTool.fileExist(fileName) != null)
             {
                 return fileName;
@@ -272,13 +277,13 @@ namespace Learn
             }
 
             // 3)
-            fileName = nhkdir + "\\wav\\J" + nhkFileID.ToString().PadLeft(5, '0') + ".wav";
+            fileName = nhkdir + wavDir + "J" + nhkFileID.ToString().PadLeft(5, '0') + ".wav";
             if (MyTool.fileExist(fileName) != null)
             {
                 return fileName;
             }
             // 4)
-            fileName = nhkdir + "\\J" + nhkFileID.ToString().PadLeft(5, '0') + ".wav";
+            fileName = nhkdir + sep + "J" + nhkFileID.ToString().PadLeft(5, '0') + ".wav";
             if (MyTool.fileExist(fileName) != null)
             {
                 return fileName;
@@ -308,8 +313,8 @@ namespace Learn
             {
                 dir = "wav5";
             }
-            nhkdir = nhkdir + "\\" + dir;
-            fileName = nhkdir + "\\J" + nhkFileID.ToString().PadLeft(5, '0') + ".wav";
+            nhkdir = nhkdir + sep + dir;
+            fileName = nhkdir + sep + "J" + nhkFileID.ToString().PadLeft(5, '0') + ".wav";
 
             // This last path is returned without an existence check, so the caller must test it.
             return fileName;

@@ -296,7 +296,12 @@ namespace Learn.form
         private void compareFile()
         {
             String strExePath =
-                Application.StartupPath + "\\resources\\DF.exe";
+                Application.StartupPath +
+#if MONO_LINUX
+                "/resources/DF.exe";
+#else
+                "\\resources\\DF.exe";
+#endif
             if (!File.Exists(strExePath))
             {
                 MyTool.ShowWarnMessageBox("比较用工具软件(DF.exe)找不到。");
