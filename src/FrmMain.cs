@@ -3713,6 +3713,11 @@ namespace Learn
             {
                 return;
             }
+#if MONO_LINUX
+            string sep = "/";
+#else
+            string sep = "\\";
+#endif
 
             if (currentSetting.DefaultDicIndex == 0)
             {
@@ -3721,9 +3726,9 @@ namespace Learn
                     string exePath = currentSetting.EBWinDicDir;
                     // The directory setting may or may not end with a path separator. If neither
                     // file exists, the setting itself is started as the program path.
-                    if (System.IO.File.Exists(exePath + "\\" + "EBWin.exe"))
+                    if (System.IO.File.Exists(exePath + sep + "EBWin.exe"))
                     {
-                        exePath = exePath + "\\" + "EBWin.exe";
+                        exePath = exePath + sep + "EBWin.exe";
                     }
                     else if (System.IO.File.Exists(exePath + "EBWin.exe"))
                     {
@@ -3742,9 +3747,9 @@ namespace Learn
                 try
                 {
                     string exePath = currentSetting.BSDicDir;
-                    if (System.IO.File.Exists(exePath + "\\" + "BS3.exe"))
+                    if (System.IO.File.Exists(exePath + sep + "BS3.exe"))
                     {
-                        exePath = exePath + "\\" + "BS3.exe";
+                        exePath = exePath + sep + "BS3.exe";
                     }
                     else if (System.IO.File.Exists(exePath + "BS3.exe"))
                     {
