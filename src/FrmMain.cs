@@ -2388,11 +2388,11 @@ namespace Learn
             {
                 int iValue = iRandomIndex+1;
 
-                // The guard covers the position set just below. On the first word the position is
-                // already 1, and assigning the same value raises no ValueChanged, so the handler
-                // is called directly.
+                // The guard covers the position set just below. When the first tick stays on the
+                // first word (its description), the position is already 1, and assigning the same
+                // value raises no ValueChanged, so the handler is called directly.
                 hScrollBarSetValue = true;
-                if (bShowFirstWord)
+                if (bShowFirstWord && iValue == 1)
                 {
                     iWordNo = 1;
                     hsWord.Value = 1;

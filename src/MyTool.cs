@@ -203,7 +203,11 @@ namespace Learn
         {
             // Each character found in hiraA is replaced by the one at the same index in kataA.
             // Anything else is kept as is. For example, "ひらがなー" gives "ヒラガナー", since ー is not in
-            // the table. A null hira throws.
+            // the table. A null hira (a word stored without reading) gives null, so no typed text equals it.
+            if (hira == null)
+            {
+                return null;
+            }
             String strKata = string.Empty;
             char ch;
             foreach (char jChar in hira.ToCharArray())
