@@ -357,6 +357,7 @@ namespace Learn
                                 word = wordsListAll[wordsCountPre - 1];
                                 word.setDes(word.getDes() + '\n' + lines[0]);
                                 word.setFlg(lines[1]);//结果中含有分割符造成结果转义后算作单词结尾 把这个单词组合到上个单词里
+                                word.NewFlg = word.getFlg();
                                 iWordCount--;//因为追加到前面的单词中了，所以单词计数-1
                                 continue;
                             }

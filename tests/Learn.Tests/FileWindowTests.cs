@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Learn.form;
+using Xunit;
+
+namespace Learn.Tests
+{
+    /// <summary>FrmSave, FrmWordFileInfo, FrmAbout, language, help, tray, window and closing, driven through FrmMain.</summary>
+    public class FileWindowTests
+    {
+        static readonly DialogResult[] YesThenOk = { DialogResult.Yes, DialogResult.OK };
+
+        static string Book(string ext = "")
+        {
+            return Path.Combine(Ui.Dir, "data", "sample.txt" + ext);
+        }
+
+        [Fact]
+        public void SaveWritesLevelAndDropsMarkedWordsWithBackups()
+        {
+            Ui.Reset();
+            string[] shipped = File.ReadAllLines(Book());
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                Ui.Get<TrackBar>(main, "trbDifficult").Value = 4;
+                Ui.Click(main, "btnNext_Click");
+                Ui.Get<CheckBox>(main, "chkDel").Checked = true;
+                Ui.Click(main, "chkDel_Click");
+
+                Ui.WithDialog<FrmSave>(() => Ui.Click(main, "miSave_Click"), save =>
+                {
+                    Ui.Get<CheckBox>(save, "chkDel").Checked = true;
+                    Ui.Answer(YesThenOk, () => Ui.Click(save, "btnOK_Click"));
+                });
+
+                string[] lines = File.ReadAllLines(Book());
+                Assert.Equal("学生\tがくせい\t学生\t4", lines[0]);
+                Assert.DoesNotContain(lines, l => l.StartsWith("先生\t"));
+                Assert.Contains("一种常见的宠物\"\t2", lines);
+                Assert.Equal(shipped, File.ReadAllLines(Book(".bak")));
+                Assert.Equal(shipped, File.ReadAllLines(Book(".original")));
+                Assert.Equal(30, Ui.Get<List<Word>>(main, "wordsListAll").Count);
+                Assert.Equal("30", Ui.Get<DataGridView>(main, "dgvInfo")[1, 1].Value.ToString());
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
+
+        [Fact]
+        public void SaveSetsLevelForRangeOnlyAndRedoRestoresBackup()
+        {
+            Ui.Reset();
+            Ui.SetSetting("ShowWordCount", 5);
+            string[] shipped = File.ReadAllLines(Book());
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                bool infoShown = false;
+                Ui.WithDialog<FrmSave>(() => Ui.Click(main, "miSave_Click"), save =>
+                {
+                    Ui.Get<CheckBox>(save, "chkFlg").Checked = true;
+                    Ui.Get<ComboBox>(save, "cmbType").SelectedIndex = 0;
+                    Ui.Get<ComboBox>(save, "cmbValue").SelectedIndex = 5;
+                    Ui.Answer(YesThenOk, () => Ui.Click(save, "btnOK_Click"));
+                });
+                string[] lines = File.ReadAllLines(Book());
+                Assert.All(lines.Take(5), l => Assert.EndsWith("\t5", l));
+                Assert.Equal(shipped.Skip(5).Take(10), lines.Skip(5).Take(10));
+
+                Ui.WithDialog<FrmSave>(() => Ui.Click(main, "miSave_Click"), save =>
+                {
+                    Ui.Answer(YesThenOk, () => Ui.Click(save, "btnRedo_Click"));
+                    Ui.WithDialog<FrmWordFileInfo>(() => Ui.Click(save, "btnInfo_Click"), info => infoShown = true);
+                });
+                Assert.Equal(shipped, File.ReadAllLines(Book()));
+                Assert.True(infoShown);
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
+    }
+}
