@@ -85,5 +85,35 @@ namespace Learn.Tests
                 Ui.Close(main);
             }
         }
+
+        [Fact]
+        public void FileInfoCountsLevelsForFileAndRangeAndNameRowOpensBook()
+        {
+            Ui.Reset();
+            Ui.SetSetting("ShowWordCount", 5);
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                List<string> values = null, found = null, missing = null;
+                Ui.WithDialog<FrmWordFileInfo>(() => Ui.Click(main, "miFileInfo_Click"), info =>
+                {
+                    DataGridView grid = Ui.Get<DataGridView>(info, "dgvInfo");
+                    values = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()).ToList();
+                    DataGridViewCellEventArgs nameRow = new DataGridViewCellEventArgs(1, 2);
+                    found = Ui.Answer(DialogResult.OK, () => Ui.Call(info, "dgvInfo_CellDoubleClick", grid, nameRow));
+                    File.Delete(Book());
+                    missing = Ui.Answer(DialogResult.OK, () => Ui.Call(info, "dgvInfo_CellDoubleClick", grid, nameRow));
+                });
+                Assert.Equal("sample.txt", values[2]);
+                Assert.Equal(new[] { "31", "16.1%", "5", "26", "15", "6", "2", "2", "1" }, values.Skip(4).Take(9));
+                Assert.Equal(new[] { "5", "20.0%", "1", "4", "2", "1", "1", "0", "0", "0" }, values.Skip(14).Take(10));
+                Assert.DoesNotContain(found, t => t.Contains(Book()));
+                Assert.Equal("未找到文件：" + Ui.Dir + "/data/sample.txt", Assert.Single(missing));
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
     }
 }
