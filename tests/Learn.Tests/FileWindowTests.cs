@@ -115,5 +115,41 @@ namespace Learn.Tests
                 Ui.Close(main);
             }
         }
+
+        [Fact]
+        public void AboutScrollsTextOpensLinksAndTogglesPictureOnItsLine()
+        {
+            Ui.Reset();
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                Ui.WithDialog<FrmAbout>(() => Ui.Click(main, "btnAbout_Click"), about =>
+                {
+                    TextBox text = Ui.Get<TextBox>(about, "txtAbout");
+                    Timer scroll = Ui.Get<Timer>(about, "timersScroll");
+                    PictureBox girl = Ui.Get<PictureBox>(about, "picGirl");
+                    Assert.True(scroll.Enabled);
+                    int top = text.GetLineFromCharIndex(text.SelectionStart);
+                    Ui.Click(about, "timersScroll_Tick");
+                    Assert.Equal(top + 1, text.GetLineFromCharIndex(text.SelectionStart));
+
+                    LinkLabel home = Ui.Get<LinkLabel>(about, "lnkHP");
+                    Assert.Equal(home.Text, home.Tag);
+                    Assert.StartsWith("mailto:", (string)Ui.Get<LinkLabel>(about, "lkBug").Tag);
+                    Ui.Call(about, "lnkHP_LinkClicked", home, new LinkLabelLinkClickedEventArgs(null));
+
+                    int line = System.Array.FindIndex(text.Lines, l => l.Contains("新語"));
+                    text.SelectionStart = text.GetFirstCharIndexFromLine(line) + 1;
+                    Ui.Call(about, "txtAbout_MouseUp", text, null);
+                    Assert.True(girl.Visible);
+                    Ui.Call(about, "txtAbout_MouseUp", text, null);
+                    Assert.False(girl.Visible);
+                });
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
     }
 }
