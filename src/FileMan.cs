@@ -881,6 +881,10 @@ namespace Learn
                         se.setNewIntValue(currentSetting.MaxWordCount);
                         break;
                     case "Language":
+                        if (currentSetting.Language != oldSetting.Language)
+                        {
+                            hasModified = true;
+                        }
                         se.StrNewValue = currentSetting.Language;
                         break;
                     case "ShowCNCalendar":

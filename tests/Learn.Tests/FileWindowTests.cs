@@ -151,5 +151,33 @@ namespace Learn.Tests
                 Ui.Close(main);
             }
         }
+
+        [Fact]
+        public void LanguageMenuListsFilesRelabelsWindowAndKeepsChoice()
+        {
+            Ui.Reset();
+            string dir = Path.Combine(Ui.Dir, "language");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "chinese.txt"), "main.gpword.title=单词\n");
+            File.WriteAllText(Path.Combine(dir, "english.txt"), "main.gpword.title=Word\npopmenu.misave.text=Save\n");
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                ToolStripMenuItem[] items = Ui.Get<ToolStripMenuItem>(main, "miLanguage").DropDownItems.Cast<ToolStripMenuItem>().ToArray();
+                Assert.Equal(new[] { "chinese", "english" }, items.Select(i => i.Text).OrderBy(t => t));
+                Assert.Equal("单词", Ui.Get<GroupBox>(main, "gpWord").Text);
+
+                ToolStripMenuItem english = items.Single(i => i.Text == "english");
+                Ui.Call(main, "miLanguageItem_Click", english, System.EventArgs.Empty);
+                Assert.Equal("Word", Ui.Get<GroupBox>(main, "gpWord").Text);
+                Assert.Equal("Save", Ui.Get<ToolStripMenuItem>(main, "miSave").Text);
+                Assert.Equal(new[] { "english" }, items.Where(i => i.Checked).Select(i => i.Text));
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+            Assert.Contains("Language=english", File.ReadAllLines(Path.Combine(Ui.Dir, "config", "setting.ini")));
+        }
     }
 }
