@@ -1593,9 +1593,21 @@ namespace Learn
             string imageName = string.Empty;
             // Image files are kept under images in the start-up folder. A missing file means no
             // image.
-            if (File.Exists(Application.StartupPath + "\\images\\" + currentSetting.BackgroundImage))
+            if (File.Exists(Application.StartupPath +
+#if MONO_LINUX
+                "/images/"
+#else
+                "\\images\\"
+#endif
+                + currentSetting.BackgroundImage))
             {
-                imageName = Application.StartupPath + "\\images\\" + currentSetting.BackgroundImage; 
+                imageName = Application.StartupPath +
+#if MONO_LINUX
+                "/images/"
+#else
+                "\\images\\"
+#endif
+                + currentSetting.BackgroundImage; 
             }
             if (!string.IsNullOrEmpty(imageName))
             {
@@ -3599,7 +3611,12 @@ namespace Learn
 
         private void btnHelp_Click(object sender, System.EventArgs e)
         {
-            string path = Application.StartupPath + "\\help\\help20.pdf";
+            string path = Application.StartupPath +
+#if MONO_LINUX
+                "/help/help20.pdf";
+#else
+                "\\help\\help20.pdf";
+#endif
             string urlStr = "http://www.wordlearn.example/test/wordlearn/web/download.php?filename=help20.pdf&lang=" + lang;
             // Without the local help file, the user is offered the download page, which opens in
             // the default browser. Start errors are ignored.

@@ -32,10 +32,15 @@ namespace Learn.form
         private List<Value> bookList = new List<Value>();																		// 文件名
         private Value bookValue = new Value();																	// 保存的单词文件名
         /// <summary>
-        /// Ends with a backslash so the name from bookValue can be appended directly; the backup is
+        /// Ends with a separator so the name from bookValue can be appended directly; the backup is
         /// that path plus ".bak".
         /// </summary>
-        private string strDataPath = Application.StartupPath + "\\data\\";			// data路径
+        private string strDataPath = Application.StartupPath +
+#if MONO_LINUX
+            "/data/";
+#else
+            "\\data\\";			// data路径
+#endif
 
         public bool delWords;		//  删除单词
         public bool delSaved;		//  已删除

@@ -179,5 +179,22 @@ namespace Learn.Tests
             }
             Assert.Contains("Language=english", File.ReadAllLines(Path.Combine(Ui.Dir, "config", "setting.ini")));
         }
+
+        [Fact]
+        public void HelpOffersDownloadWithoutFileAndOpensItWhenThere()
+        {
+            Ui.Reset();
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                Assert.Single(Ui.Answer(DialogResult.Cancel, () => Ui.Click(main, "btnHelp_Click")));
+                File.WriteAllText(Path.Combine(Ui.Dir, "help", "help20.pdf"), "%PDF-1.4");
+                Assert.Empty(Ui.Answer(DialogResult.Cancel, () => Ui.Click(main, "btnHelp_Click")));
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
     }
 }
