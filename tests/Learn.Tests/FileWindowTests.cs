@@ -196,5 +196,40 @@ namespace Learn.Tests
                 Ui.Close(main);
             }
         }
+
+        [Fact]
+        public void TrayShowsRunningWordAsBalloonAndItsMenuCallsJobs()
+        {
+            Ui.Reset();
+            Ui.SetSetting("ShowBalloon", 1);
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                NotifyIcon tray = Ui.Get<NotifyIcon>(main, "notifiIco");
+                TextBox word = Ui.Get<TextBox>(main, "txtWords");
+                TrackBar level = Ui.Get<TrackBar>(main, "trbDifficult");
+                Assert.False(tray.Visible);
+                Ui.Click(main, "btnStart_Click");
+                Ui.Click(main, "timerMain_Tick");
+                Ui.Click(main, "timerMain_Tick");
+                Assert.True(tray.Visible);
+                Assert.Equal(word.Text, tray.BalloonTipText.Replace("\n", "\r\n"));
+
+                Ui.Click(main, "miDesc_Click");
+                Assert.Contains("\r\n", word.Text);
+                int before = level.Value;
+                Ui.Click(main, "miDiffucultDown_Click");
+                Assert.Equal(before + 1, level.Value);
+                Ui.Click(main, "miDifficultUp_Click");
+                Assert.Equal(before, level.Value);
+                Assert.Single(Ui.Answer(DialogResult.Cancel, () => Ui.Click(main, "miHelp_Click")));
+                Ui.Answer(DialogResult.No, () => Ui.Click(main, "miExit_Click"));
+                Assert.True(main.IsDisposed);
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
     }
 }
