@@ -231,5 +231,45 @@ namespace Learn.Tests
                 Ui.Close(main);
             }
         }
+
+        [Fact]
+        public void WindowSnapsToLayoutsCyclesOnDoubleClickAndWheelSetsFontAndOpacity()
+        {
+            Ui.Reset();
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                var snaps = new List<System.Drawing.Size>();
+                foreach (var dragged in new[] { new System.Drawing.Size(500, 300), new System.Drawing.Size(200, 400), new System.Drawing.Size(300, 250), new System.Drawing.Size(600, 470) })
+                {
+                    main.Size = dragged;
+                    Ui.Click(main, "FrmMain_ResizeEnd");
+                    snaps.Add(main.Size);
+                }
+                var cycle = new List<System.Drawing.Size>();
+                for (int i = 0; i < 4; i++)
+                {
+                    Ui.Click(main, "FrmMain_DoubleClick");
+                    cycle.Add(main.Size);
+                }
+                var layouts = new[] { new System.Drawing.Size(608, 277), new System.Drawing.Size(330, 478), new System.Drawing.Size(330, 277), new System.Drawing.Size(608, 478) };
+                Assert.Equal(layouts, snaps);
+                Assert.Equal(layouts, cycle);
+
+                TextBox word = Ui.Get<TextBox>(main, "txtWords");
+                int notch = 120 * 3 / SystemInformation.MouseWheelScrollLines;
+                Ui.Call(main, "txtWords_MouseWheel", word, new MouseEventArgs(MouseButtons.None, 0, 0, 0, notch));
+                Assert.Equal(21, word.Font.Size);
+                Ui.Call(main, "txtWords_MouseWheel", word, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -notch * 20));
+                Assert.Equal(9, word.Font.Size);
+                Assert.Equal(9, Ui.Get<Setting>(main, "currentSetting").WordFondSize);
+                Ui.Call(main, "txtPractise_MouseWheel", word, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -notch * 5));
+                Assert.Equal(0.95, main.Opacity, 2);
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
     }
 }
