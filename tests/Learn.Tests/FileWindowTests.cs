@@ -271,5 +271,32 @@ namespace Learn.Tests
                 Ui.Close(main);
             }
         }
+
+        [Fact]
+        public void ClosingAsksToSaveChangedWordsKeepsWindowOnCancelAndSavesSettings()
+        {
+            Ui.Reset();
+            string[] shipped = File.ReadAllLines(Book());
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                Ui.Get<TrackBar>(main, "trbDifficult").Value = 3;
+                Ui.Click(main, "miHideMemorized_Click");
+
+                Assert.Single(Ui.Answer(DialogResult.Cancel, () => main.Close()));
+                Assert.False(main.IsDisposed);
+                Assert.True(main.Visible);
+                Assert.Equal(shipped, File.ReadAllLines(Book()));
+
+                Assert.Equal(2, Ui.Answer(YesThenOk, () => main.Close()).Count);
+                Assert.True(main.IsDisposed);
+                Assert.Equal("学生\tがくせい\t学生\t3", File.ReadAllLines(Book())[0]);
+                Assert.Contains("HideRembered=1", File.ReadAllLines(Path.Combine(Ui.Dir, "config", "setting.ini")));
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
     }
 }
