@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -239,20 +240,20 @@ namespace Learn.Tests
             FrmMain main = Ui.StartMain();
             try
             {
-                var snaps = new List<System.Drawing.Size>();
-                foreach (var dragged in new[] { new System.Drawing.Size(500, 300), new System.Drawing.Size(200, 400), new System.Drawing.Size(300, 250), new System.Drawing.Size(600, 470) })
+                var snaps = new List<Size>();
+                foreach (Size dragged in new[] { new Size(500, 300), new Size(200, 400), new Size(300, 250), new Size(600, 470) })
                 {
                     main.Size = dragged;
                     Ui.Click(main, "FrmMain_ResizeEnd");
                     snaps.Add(main.Size);
                 }
-                var cycle = new List<System.Drawing.Size>();
+                var cycle = new List<Size>();
                 for (int i = 0; i < 4; i++)
                 {
                     Ui.Click(main, "FrmMain_DoubleClick");
                     cycle.Add(main.Size);
                 }
-                var layouts = new[] { new System.Drawing.Size(608, 277), new System.Drawing.Size(330, 478), new System.Drawing.Size(330, 277), new System.Drawing.Size(608, 478) };
+                var layouts = new[] { new Size(608, 277), new Size(330, 478), new Size(330, 277), new Size(608, 478) };
                 Assert.Equal(layouts, snaps);
                 Assert.Equal(layouts, cycle);
 
