@@ -3606,7 +3606,12 @@ namespace Learn
 
         private void btnHelp_Click(object sender, System.EventArgs e)
         {
-            string path = Application.StartupPath + "\\help\\help20.pdf";
+            string path = Application.StartupPath +
+#if MONO_LINUX
+                "/help/help20.pdf";
+#else
+                "\\help\\help20.pdf";
+#endif
             string urlStr = "http://www.wordlearn.example/test/wordlearn/web/download.php?filename=help20.pdf&lang=" + lang;
             // Without the local help file, the user is offered the download page, which opens in
             // the default browser. Start errors are ignored.

@@ -1,0 +1,303 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Learn.form;
+using Xunit;
+
+namespace Learn.Tests
+{
+    /// <summary>FrmSave, FrmWordFileInfo, FrmAbout, language, help, tray, window and closing, driven through FrmMain.</summary>
+    public class FileWindowTests
+    {
+        static readonly DialogResult[] YesThenOk = { DialogResult.Yes, DialogResult.OK };
+
+        static string Book(string ext = "")
+        {
+            return Path.Combine(Ui.Dir, "data", "sample.txt" + ext);
+        }
+
+        [Fact]
+        public void SaveWritesLevelAndDropsMarkedWordsWithBackups()
+        {
+            Ui.Reset();
+            string[] shipped = File.ReadAllLines(Book());
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                Ui.Get<TrackBar>(main, "trbDifficult").Value = 4;
+                Ui.Click(main, "btnNext_Click");
+                Ui.Get<CheckBox>(main, "chkDel").Checked = true;
+                Ui.Click(main, "chkDel_Click");
+
+                Ui.WithDialog<FrmSave>(() => Ui.Click(main, "miSave_Click"), save =>
+                {
+                    Ui.Get<CheckBox>(save, "chkDel").Checked = true;
+                    Ui.Answer(YesThenOk, () => Ui.Click(save, "btnOK_Click"));
+                });
+
+                string[] lines = File.ReadAllLines(Book());
+                Assert.Equal("学生\tがくせい\t学生\t4", lines[0]);
+                Assert.DoesNotContain(lines, l => l.StartsWith("先生\t"));
+                Assert.Contains("一种常见的宠物\"\t2", lines);
+                Assert.Equal(shipped, File.ReadAllLines(Book(".bak")));
+                Assert.Equal(shipped, File.ReadAllLines(Book(".original")));
+                Assert.Equal(30, Ui.Get<List<Word>>(main, "wordsListAll").Count);
+                Assert.Equal("30", Ui.Get<DataGridView>(main, "dgvInfo")[1, 1].Value.ToString());
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
+
+        [Fact]
+        public void SaveSetsLevelForRangeOnlyAndRedoRestoresBackup()
+        {
+            Ui.Reset();
+            Ui.SetSetting("ShowWordCount", 5);
+            string[] shipped = File.ReadAllLines(Book());
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                bool infoShown = false;
+                Ui.WithDialog<FrmSave>(() => Ui.Click(main, "miSave_Click"), save =>
+                {
+                    Ui.Get<CheckBox>(save, "chkFlg").Checked = true;
+                    Ui.Get<ComboBox>(save, "cmbType").SelectedIndex = 0;
+                    Ui.Get<ComboBox>(save, "cmbValue").SelectedIndex = 5;
+                    Ui.Answer(YesThenOk, () => Ui.Click(save, "btnOK_Click"));
+                });
+                string[] lines = File.ReadAllLines(Book());
+                Assert.All(lines.Take(5), l => Assert.EndsWith("\t5", l));
+                Assert.Equal(shipped.Skip(5).Take(10), lines.Skip(5).Take(10));
+
+                Ui.WithDialog<FrmSave>(() => Ui.Click(main, "miSave_Click"), save =>
+                {
+                    Ui.Answer(YesThenOk, () => Ui.Click(save, "btnRedo_Click"));
+                    Ui.WithDialog<FrmWordFileInfo>(() => Ui.Click(save, "btnInfo_Click"), info => infoShown = true);
+                });
+                Assert.Equal(shipped, File.ReadAllLines(Book()));
+                Assert.True(infoShown);
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
+
+        [Fact]
+        public void FileInfoCountsLevelsForFileAndRangeAndNameRowOpensBook()
+        {
+            Ui.Reset();
+            Ui.SetSetting("ShowWordCount", 5);
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                List<string> values = null, found = null, missing = null;
+                Ui.WithDialog<FrmWordFileInfo>(() => Ui.Click(main, "miFileInfo_Click"), info =>
+                {
+                    DataGridView grid = Ui.Get<DataGridView>(info, "dgvInfo");
+                    values = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()).ToList();
+                    DataGridViewCellEventArgs nameRow = new DataGridViewCellEventArgs(1, 2);
+                    found = Ui.Answer(DialogResult.OK, () => Ui.Call(info, "dgvInfo_CellDoubleClick", grid, nameRow));
+                    File.Delete(Book());
+                    missing = Ui.Answer(DialogResult.OK, () => Ui.Call(info, "dgvInfo_CellDoubleClick", grid, nameRow));
+                });
+                Assert.Equal("sample.txt", values[2]);
+                Assert.Equal(new[] { "31", "16.1%", "5", "26", "15", "6", "2", "2", "1" }, values.Skip(4).Take(9));
+                Assert.Equal(new[] { "5", "20.0%", "1", "4", "2", "1", "1", "0", "0", "0" }, values.Skip(14).Take(10));
+                Assert.DoesNotContain(found, t => t.Contains(Book()));
+                Assert.Equal("未找到文件：" + Ui.Dir + "/data/sample.txt", Assert.Single(missing));
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
+
+        [Fact]
+        public void AboutScrollsTextOpensLinksAndTogglesPictureOnItsLine()
+        {
+            Ui.Reset();
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                Ui.WithDialog<FrmAbout>(() => Ui.Click(main, "btnAbout_Click"), about =>
+                {
+                    TextBox text = Ui.Get<TextBox>(about, "txtAbout");
+                    Timer scroll = Ui.Get<Timer>(about, "timersScroll");
+                    PictureBox girl = Ui.Get<PictureBox>(about, "picGirl");
+                    Assert.True(scroll.Enabled);
+                    int top = text.GetLineFromCharIndex(text.SelectionStart);
+                    Ui.Click(about, "timersScroll_Tick");
+                    Assert.Equal(top + 1, text.GetLineFromCharIndex(text.SelectionStart));
+
+                    LinkLabel home = Ui.Get<LinkLabel>(about, "lnkHP");
+                    Assert.Equal(home.Text, home.Tag);
+                    Assert.StartsWith("mailto:", (string)Ui.Get<LinkLabel>(about, "lkBug").Tag);
+                    Ui.Call(about, "lnkHP_LinkClicked", home, new LinkLabelLinkClickedEventArgs(null));
+
+                    int line = System.Array.FindIndex(text.Lines, l => l.Contains("新語"));
+                    text.SelectionStart = text.GetFirstCharIndexFromLine(line) + 1;
+                    Ui.Call(about, "txtAbout_MouseUp", text, null);
+                    Assert.True(girl.Visible);
+                    Ui.Call(about, "txtAbout_MouseUp", text, null);
+                    Assert.False(girl.Visible);
+                });
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
+
+        [Fact]
+        public void LanguageMenuListsFilesRelabelsWindowAndKeepsChoice()
+        {
+            Ui.Reset();
+            string dir = Path.Combine(Ui.Dir, "language");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "chinese.txt"), "main.gpword.title=单词\n");
+            File.WriteAllText(Path.Combine(dir, "english.txt"), "main.gpword.title=Word\npopmenu.misave.text=Save\n");
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                ToolStripMenuItem[] items = Ui.Get<ToolStripMenuItem>(main, "miLanguage").DropDownItems.Cast<ToolStripMenuItem>().ToArray();
+                Assert.Equal(new[] { "chinese", "english" }, items.Select(i => i.Text).OrderBy(t => t));
+                Assert.Equal("单词", Ui.Get<GroupBox>(main, "gpWord").Text);
+
+                ToolStripMenuItem english = items.Single(i => i.Text == "english");
+                Ui.Call(main, "miLanguageItem_Click", english, System.EventArgs.Empty);
+                Assert.Equal("Word", Ui.Get<GroupBox>(main, "gpWord").Text);
+                Assert.Equal("Save", Ui.Get<ToolStripMenuItem>(main, "miSave").Text);
+                Assert.Equal(new[] { "english" }, items.Where(i => i.Checked).Select(i => i.Text));
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+            Assert.Contains("Language=english", File.ReadAllLines(Path.Combine(Ui.Dir, "config", "setting.ini")));
+        }
+
+        [Fact]
+        public void HelpOffersDownloadWithoutFileAndOpensItWhenThere()
+        {
+            Ui.Reset();
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                Assert.Single(Ui.Answer(DialogResult.Cancel, () => Ui.Click(main, "btnHelp_Click")));
+                File.WriteAllText(Path.Combine(Ui.Dir, "help", "help20.pdf"), "%PDF-1.4");
+                Assert.Empty(Ui.Answer(DialogResult.Cancel, () => Ui.Click(main, "btnHelp_Click")));
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
+
+        [Fact]
+        public void TrayShowsRunningWordAsBalloonAndItsMenuCallsJobs()
+        {
+            Ui.Reset();
+            Ui.SetSetting("ShowBalloon", 1);
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                NotifyIcon tray = Ui.Get<NotifyIcon>(main, "notifiIco");
+                TextBox word = Ui.Get<TextBox>(main, "txtWords");
+                TrackBar level = Ui.Get<TrackBar>(main, "trbDifficult");
+                Assert.False(tray.Visible);
+                Ui.Click(main, "btnStart_Click");
+                Ui.Click(main, "timerMain_Tick");
+                Ui.Click(main, "timerMain_Tick");
+                Assert.True(tray.Visible);
+                Assert.Equal(word.Text, tray.BalloonTipText.Replace("\n", "\r\n"));
+
+                Ui.Click(main, "miDesc_Click");
+                Assert.Contains("\r\n", word.Text);
+                int before = level.Value;
+                Ui.Click(main, "miDiffucultDown_Click");
+                Assert.Equal(before + 1, level.Value);
+                Ui.Click(main, "miDifficultUp_Click");
+                Assert.Equal(before, level.Value);
+                Assert.Single(Ui.Answer(DialogResult.Cancel, () => Ui.Click(main, "miHelp_Click")));
+                Ui.Answer(DialogResult.No, () => Ui.Click(main, "miExit_Click"));
+                Assert.True(main.IsDisposed);
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
+
+        [Fact]
+        public void WindowSnapsToLayoutsCyclesOnDoubleClickAndWheelSetsFontAndOpacity()
+        {
+            Ui.Reset();
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                var snaps = new List<Size>();
+                foreach (Size dragged in new[] { new Size(500, 300), new Size(200, 400), new Size(300, 250), new Size(600, 470) })
+                {
+                    main.Size = dragged;
+                    Ui.Click(main, "FrmMain_ResizeEnd");
+                    snaps.Add(main.Size);
+                }
+                var cycle = new List<Size>();
+                for (int i = 0; i < 4; i++)
+                {
+                    Ui.Click(main, "FrmMain_DoubleClick");
+                    cycle.Add(main.Size);
+                }
+                var layouts = new[] { new Size(608, 277), new Size(330, 478), new Size(330, 277), new Size(608, 478) };
+                Assert.Equal(layouts, snaps);
+                Assert.Equal(layouts, cycle);
+
+                TextBox word = Ui.Get<TextBox>(main, "txtWords");
+                int notch = 120 * 3 / SystemInformation.MouseWheelScrollLines;
+                Ui.Call(main, "txtWords_MouseWheel", word, new MouseEventArgs(MouseButtons.None, 0, 0, 0, notch));
+                Assert.Equal(21, word.Font.Size);
+                Ui.Call(main, "txtWords_MouseWheel", word, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -notch * 20));
+                Assert.Equal(9, word.Font.Size);
+                Assert.Equal(9, Ui.Get<Setting>(main, "currentSetting").WordFondSize);
+                Ui.Call(main, "txtPractise_MouseWheel", word, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -notch * 5));
+                Assert.Equal(0.95, main.Opacity, 2);
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
+
+        [Fact]
+        public void ClosingAsksToSaveChangedWordsKeepsWindowOnCancelAndSavesSettings()
+        {
+            Ui.Reset();
+            string[] shipped = File.ReadAllLines(Book());
+            FrmMain main = Ui.StartMain();
+            try
+            {
+                Ui.Get<TrackBar>(main, "trbDifficult").Value = 3;
+                Ui.Click(main, "miHideMemorized_Click");
+
+                Assert.Single(Ui.Answer(DialogResult.Cancel, () => main.Close()));
+                Assert.False(main.IsDisposed);
+                Assert.True(main.Visible);
+                Assert.Equal(shipped, File.ReadAllLines(Book()));
+
+                Assert.Equal(2, Ui.Answer(YesThenOk, () => main.Close()).Count);
+                Assert.True(main.IsDisposed);
+                Assert.Equal("学生\tがくせい\t学生\t3", File.ReadAllLines(Book())[0]);
+                Assert.Contains("HideRembered=1", File.ReadAllLines(Path.Combine(Ui.Dir, "config", "setting.ini")));
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
+    }
+}
