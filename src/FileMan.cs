@@ -885,6 +885,10 @@ namespace Learn
                     case "ShowCNCalendar":
                         bool current = currentSetting.ShowCNCalendar;
                         bool old = oldSetting.ShowCNCalendar;
+                        if (current != old)
+                        {
+                            hasModified = true;
+                        }
                         se.setNewIntValue(getInt(current));
                         break;
                     case "BackgroundImage":
