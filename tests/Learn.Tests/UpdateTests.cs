@@ -130,7 +130,7 @@ namespace Learn.Tests
         private static UpdateServer.Server StartServer(string version)
         {
             UpdateServer.Server server = new UpdateServer.Server(new[] { version, "2024-05-01", "1.2MB",
-                "http://www.mibevel.example/test/wordlearn/download/WordLearn.zip", "新功能一", "新功能二" });
+                "http://www.mibevel.example/test/wordlearn/download/Learn.zip", "新功能一", "新功能二" });
             server.Start(0);
             UseProxy(server.Port);
             return server;
