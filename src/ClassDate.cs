@@ -43,7 +43,10 @@ namespace Learn {
         public string getNengo(int year) {
             int a;
             string nen = "";
-            if (year > 1988) {
+            if (year > 2018) {
+                a = year - 2018;
+                nen = "令和";
+            } else if (year > 1988) {
                 a = year - 1988;
                 nen = "平成";
             } else if (year > 1925) {

@@ -94,6 +94,20 @@ namespace Learn.Tests
                     Assert.Equal(Color.Black, grid[1, 2].Style.ForeColor);
                     Assert.Equal(string.Empty, grid[0, 0].Value);
 
+                    // Today's era and holidays: 令和 from 2019, the Emperor's birthday on 2/23 from 2020.
+                    year.Text = "2019";
+                    Assert.Equal("令和元年5月", heading.Text);
+                    year.Text = "2026";
+                    month.Text = "2";
+                    Assert.Equal("令和8年2月", heading.Text);
+                    Assert.Equal("23" + Environment.NewLine + "天皇誕生日", grid[1, 3].Value);
+                    month.Text = "8";
+                    Assert.Equal("11" + Environment.NewLine + "山の日", grid[2, 2].Value);
+                    month.Text = "10";
+                    Assert.Equal("12" + Environment.NewLine + "スポーツの日", grid[1, 2].Value);
+                    month.Text = "12";
+                    Assert.Equal(23, grid[3, 3].Value);
+
                     Ui.Click(cal, "btnCurrent_Click");
                     Assert.Equal(DateTime.Now.Year.ToString(), year.Text);
                     Assert.Equal(DateTime.Now.Month.ToString(), month.Text);
