@@ -2255,12 +2255,22 @@ namespace Learn
                 }
             }
 
-            // Step 1 shows the word through ShowWord(false), step 2 moves forward again, and then
-            // the counter is back at 0.
+            // Step 1 shows the current word's answer, step 2 moves forward, and then the counter is
+            // back at 0. Only the alternating mode shows the answer through ShowWord(false); the
+            // other modes would fetch a word there, so they show it as 释义 does.
             if (showTypewrite == 1)
             {
                 timerMain.Interval = iQuickShowTimer;
-                ShowWord(false);
+                if (currentSetting.ShowDesc && !currentSetting.ShowDescTogether)
+                {
+                    bShowNewWord = false;
+                    ShowWord(false);
+                }
+                else
+                {
+                    showWordReadDes = true;
+                    txtWords.Text = GetWordString(currentWord).Replace("\n", "\r\n");
+                }
                 if (trbDifficult.Value != 0 && miAutoRead.Checked)
                 {
                     this.btnRead_Click(null, null);

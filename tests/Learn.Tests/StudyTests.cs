@@ -247,15 +247,24 @@ namespace Learn.Tests
             }
         }
 
-        [Fact]
-        public void TypingRightAnswerShowsOkEscapeRaisesReturnLowersAndMovesOn()
+        /// <summary>In every display mode, and after 释义, the answer is the current word's and the next word follows.</summary>
+        [Theory]
+        [InlineData(1, false)]
+        [InlineData(0, false)]
+        [InlineData(1, true)]
+        public void TypingRightAnswerShowsOkEscapeRaisesReturnLowersAndMovesOn(int showDesc, bool showWordFirst)
         {
             Ui.Reset();
+            Ui.SetSetting("ShowDesc", showDesc);
             WriteBook("学生\tがくせい\t学生\t1", "Apple\t\t苹果\t1", "昨日\t[きのう]\t昨天\t2");
             FrmMain main = Ui.StartMain();
             try
             {
                 Ui.Click(main, "miTypeTyping_Click");
+                if (showWordFirst)
+                {
+                    Ui.Click(main, "btnShowWord_Click");
+                }
                 Type(main, "ガクセ", Keys.E);
                 Assert.False(ResultShown(main));
                 Type(main, "イ", Keys.I);
@@ -263,6 +272,7 @@ namespace Learn.Tests
                 Key(main, Keys.Escape);
                 Assert.Equal(2, Current(main).NewFlg);
                 Tick(main);
+                Assert.Equal("学生\r\nがくせい\r\n学生", Shown(main));
                 Tick(main);
                 Assert.Equal("Apple", Shown(main));
 
@@ -273,7 +283,7 @@ namespace Learn.Tests
                 Assert.Equal(0, Current(main).NewFlg);
                 Tick(main);
                 Tick(main);
-                Assert.Equal("昨日", Shown(main));
+                Assert.StartsWith("昨日", Shown(main));
                 // The reading stored as [きのう].
                 Type(main, "キノウ", Keys.U);
                 Assert.True(ResultShown(main));
