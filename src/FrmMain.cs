@@ -3634,7 +3634,7 @@ namespace Learn
                 {
                     try
                     {
-                        Process.Start(urlStr);
+                        MyTool.openFileOrUrl(urlStr);
                     }
                     catch
                     {
@@ -3644,7 +3644,7 @@ namespace Learn
             else{
                 try
                 {
-                    Process.Start(path);
+                    MyTool.openFileOrUrl(path);
                 }
                 catch
                 {
@@ -4546,7 +4546,7 @@ namespace Learn
                 }
 
 				// The file opens in the program registered for .txt files.
-				Process.Start(filePath);
+				MyTool.openFileOrUrl(filePath);
 			}
 			catch (Exception ee)
 			{
@@ -5200,6 +5200,27 @@ namespace Learn
 
         }
 
+        /// <summary>
+        /// The layouts' fixed sizes follow the scale the form is laid out at: Mono lays it out at
+        /// its own font scale, the designed font gives 1. The window's border keeps its size, so
+        /// the full layout is the start size.
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            Size border = this.Size - this.ClientSize;
+            base.ScaleControl(factor, specified);
+            Point[] p = { pMax, pMiddleW, pMiddleH, pMin, pDgvInfoFull, pDgvInfoMin, pGpInfoFull, pGpInfoMin };
+            for (int i = 0; i < p.Length; i++)
+            {
+                // Only the window sizes, the first four, hold the border.
+                Size keep = i < 4 ? border : Size.Empty;
+                p[i] = new Point((int)Math.Round((p[i].X - keep.Width) * factor.Width) + keep.Width,
+                    (int)Math.Round((p[i].Y - keep.Height) * factor.Height) + keep.Height);
+            }
+            pMax = p[0]; pMiddleW = p[1]; pMiddleH = p[2]; pMin = p[3];
+            pDgvInfoFull = p[4]; pDgvInfoMin = p[5]; pGpInfoFull = p[6]; pGpInfoMin = p[7];
+        }
+
         private void setWindowSize()
         {
             switch (windowSizeFlg)
@@ -5496,7 +5517,7 @@ namespace Learn
                 {
                     try
                     {
-                        Process.Start(version.Url);
+                        MyTool.openFileOrUrl(version.Url);
                     }
                     catch { }
                 }

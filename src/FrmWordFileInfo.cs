@@ -143,6 +143,10 @@ namespace Learn
             for (int i = 0; i < dgvInfo.Rows.Count; i++)
             {
                 dgvInfo.Rows[i].Height = 17;
+#if MONO_LINUX
+                // Mono draws no text in a row lower than its font needs.
+                dgvInfo.Rows[i].Height = Math.Max(17, dgvInfo.Rows[i].GetPreferredHeight(i, DataGridViewAutoSizeRowMode.AllCells, true));
+#endif
             }
             dgvInfo.BackColor = bgColor;
         }
@@ -197,13 +201,13 @@ namespace Learn
                     }
                     else
                     {
-                        System.Diagnostics.Process.Start(path + ".original");
+                        MyTool.openFileOrUrl(path + ".original");
                     }
 
                 }
                 else
                 {
-                    System.Diagnostics.Process.Start(path);
+                    MyTool.openFileOrUrl(path);
                 }
             }
             catch (Exception ex1)

@@ -78,6 +78,20 @@ namespace Learn
         }
 
         /// <summary>
+        /// 用默认程序打开文件或网址
+        /// </summary>
+        /// <param name="target"></param>
+        public static void openFileOrUrl(String target)
+        {
+#if MONO_LINUX
+            // Mono's shell execute does not run xdg-open itself, so the target is handed to it.
+            System.Diagnostics.Process.Start("xdg-open", "\"" + target + "\"");
+#else
+            System.Diagnostics.Process.Start(target);
+#endif
+        }
+
+        /// <summary>
         /// 复制Setting实例，用以做Setting自动保存是否有变化的判断
         /// </summary>
         /// <param name="src"></param>

@@ -84,7 +84,7 @@ namespace Learn.form
             {
                 // The shell opens the mailto or http target with its default handler. Any failure
                 // is swallowed, so the click simply does nothing.
-                System.Diagnostics.Process.Start(url);
+                MyTool.openFileOrUrl(url);
             }
             catch
             {

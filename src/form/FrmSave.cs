@@ -248,7 +248,7 @@ namespace Learn.form
             if (File.Exists(strFileName))
             {
                 // Opens with the program associated with the file's extension.
-                System.Diagnostics.Process.Start(strFileName);
+                MyTool.openFileOrUrl(strFileName);
             }
             else
             {
@@ -264,7 +264,7 @@ namespace Learn.form
             String strFileName = this.strDataPath + this.bookValue.getValue() + ".bak";
             if (File.Exists(strFileName))
             {
-                System.Diagnostics.Process.Start(strFileName);
+                MyTool.openFileOrUrl(strFileName);
             }
             else
             {

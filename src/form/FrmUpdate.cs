@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -103,7 +102,7 @@ namespace Learn.form
         {
             try
             {
-                Process.Start(tool.version.Url);
+                MyTool.openFileOrUrl(tool.version.Url);
             }
             catch { }
         }

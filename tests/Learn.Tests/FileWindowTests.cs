@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -16,6 +18,43 @@ namespace Learn.Tests
         static string Book(string ext = "")
         {
             return Path.Combine(Ui.Dir, "data", "sample.txt" + ext);
+        }
+
+        /// <summary>Puts an xdg-open first on PATH that logs each target it is handed; returns the log.</summary>
+        static string LogOpens()
+        {
+            string dir = Path.Combine(Ui.Dir, "xdg");
+            string log = Path.Combine(dir, "opened.log");
+            Directory.CreateDirectory(dir);
+            File.Delete(log);
+            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + log + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            if (!path.StartsWith(dir + ":"))
+            {
+                Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            }
+            return log;
+        }
+
+        /// <summary>The targets logged so far, waiting a while for the first.</summary>
+        static string[] Opened(string log)
+        {
+            for (int i = 0; i < 100 && !File.Exists(log); i++)
+            {
+                System.Threading.Thread.Sleep(50);
+            }
+            return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+        }
+
+        /// <summary>
+        /// Mono draws a row's text only when the row is 4 px higher than a measured line (the cell's
+        /// border and the renderer's margin): the heights of the visible rows lower than that.
+        /// </summary>
+        static List<int> RowsTooLowForText(DataGridView grid)
+        {
+            int need = TextRenderer.MeasureText("单词Ag", grid.Font).Height + 4;
+            return grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible && r.Height < need).Select(r => r.Height).ToList();
         }
 
         [Fact]
@@ -93,18 +132,25 @@ namespace Learn.Tests
             Ui.Reset();
             Ui.SetSetting("ShowWordCount", 5);
             FrmMain main = Ui.StartMain();
+            string log = LogOpens();
             try
             {
                 List<string> values = null, found = null, missing = null;
+                List<int> tooLow = null;
+                string[] opened = null;
                 Ui.WithDialog<FrmWordFileInfo>(() => Ui.Click(main, "miFileInfo_Click"), info =>
                 {
                     DataGridView grid = Ui.Get<DataGridView>(info, "dgvInfo");
+                    tooLow = RowsTooLowForText(grid);
                     values = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()).ToList();
                     DataGridViewCellEventArgs nameRow = new DataGridViewCellEventArgs(1, 2);
                     found = Ui.Answer(DialogResult.OK, () => Ui.Call(info, "dgvInfo_CellDoubleClick", grid, nameRow));
+                    opened = Opened(log);
                     File.Delete(Book());
                     missing = Ui.Answer(DialogResult.OK, () => Ui.Call(info, "dgvInfo_CellDoubleClick", grid, nameRow));
                 });
+                Assert.Empty(tooLow);
+                Assert.Equal(new[] { Book() }, opened);
                 Assert.Equal("sample.txt", values[2]);
                 Assert.Equal(new[] { "31", "16.1%", "5", "26", "15", "6", "2", "2", "1" }, values.Skip(4).Take(9));
                 Assert.Equal(new[] { "5", "20.0%", "1", "4", "2", "1", "1", "0", "0", "0" }, values.Skip(14).Take(10));
@@ -186,11 +232,13 @@ namespace Learn.Tests
         {
             Ui.Reset();
             FrmMain main = Ui.StartMain();
+            string log = LogOpens();
             try
             {
                 Assert.Single(Ui.Answer(DialogResult.Cancel, () => Ui.Click(main, "btnHelp_Click")));
                 File.WriteAllText(Path.Combine(Ui.Dir, "help", "help20.pdf"), "%PDF-1.4");
                 Assert.Empty(Ui.Answer(DialogResult.Cancel, () => Ui.Click(main, "btnHelp_Click")));
+                Assert.Equal(new[] { Path.Combine(Ui.Dir, "help", "help20.pdf") }, Opened(log));
             }
             finally
             {
@@ -240,22 +288,27 @@ namespace Learn.Tests
             FrmMain main = Ui.StartMain();
             try
             {
-                var snaps = new List<Size>();
-                foreach (Size dragged in new[] { new Size(500, 300), new Size(200, 400), new Size(300, 250), new Size(600, 470) })
-                {
-                    main.Size = dragged;
-                    Ui.Click(main, "FrmMain_ResizeEnd");
-                    snaps.Add(main.Size);
-                }
+                // Double-clicks step through layouts 3, 2, 1 and 4, each showing the control at its
+                // right or bottom edge whole and the grid's text; the full one is the start size.
+                Size start = main.Size;
                 var cycle = new List<Size>();
-                for (int i = 0; i < 4; i++)
+                foreach (string edge in new[] { "gpInfo", "gpPractise", "gpWord", "btnClose" })
                 {
                     Ui.Click(main, "FrmMain_DoubleClick");
                     cycle.Add(main.Size);
+                    Control shown = Ui.Get<Control>(main, edge);
+                    Assert.True(main.ClientRectangle.Contains(main.RectangleToClient(shown.Parent.RectangleToScreen(shown.Bounds))), edge);
+                    Assert.Empty(RowsTooLowForText(Ui.Get<DataGridView>(main, "dgvInfo")));
                 }
-                var layouts = new[] { new Size(608, 277), new Size(330, 478), new Size(330, 277), new Size(608, 478) };
-                Assert.Equal(layouts, snaps);
-                Assert.Equal(layouts, cycle);
+                Assert.Equal(start, cycle[3]);
+                var snaps = new List<Size>();
+                foreach (SizeF part in new[] { new SizeF(0.85f, 0.6f), new SizeF(0.35f, 0.85f), new SizeF(0.5f, 0.5f), new SizeF(0.95f, 0.95f) })
+                {
+                    main.Size = new Size((int)(start.Width * part.Width), (int)(start.Height * part.Height));
+                    Ui.Click(main, "FrmMain_ResizeEnd");
+                    snaps.Add(main.Size);
+                }
+                Assert.Equal(cycle, snaps);
 
                 TextBox word = Ui.Get<TextBox>(main, "txtWords");
                 int notch = 120 * 3 / SystemInformation.MouseWheelScrollLines;
