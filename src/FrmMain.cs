@@ -5209,16 +5209,17 @@ namespace Learn
         {
             Size border = this.Size - this.ClientSize;
             base.ScaleControl(factor, specified);
-            Point[] p = { pMax, pMiddleW, pMiddleH, pMin, pDgvInfoFull, pDgvInfoMin, pGpInfoFull, pGpInfoMin };
-            for (int i = 0; i < p.Length; i++)
-            {
-                // Only the window sizes, the first four, hold the border.
-                Size keep = i < 4 ? border : Size.Empty;
-                p[i] = new Point((int)Math.Round((p[i].X - keep.Width) * factor.Width) + keep.Width,
-                    (int)Math.Round((p[i].Y - keep.Height) * factor.Height) + keep.Height);
-            }
-            pMax = p[0]; pMiddleW = p[1]; pMiddleH = p[2]; pMin = p[3];
-            pDgvInfoFull = p[4]; pDgvInfoMin = p[5]; pGpInfoFull = p[6]; pGpInfoMin = p[7];
+            // keep is the part that does not scale: the border for window sizes, none for controls.
+            Point scale(Point p, Size keep) => new Point((int)Math.Round((p.X - keep.Width) * factor.Width) + keep.Width,
+                (int)Math.Round((p.Y - keep.Height) * factor.Height) + keep.Height);
+            pMax = scale(pMax, border);
+            pMiddleW = scale(pMiddleW, border);
+            pMiddleH = scale(pMiddleH, border);
+            pMin = scale(pMin, border);
+            pDgvInfoFull = scale(pDgvInfoFull, Size.Empty);
+            pDgvInfoMin = scale(pDgvInfoMin, Size.Empty);
+            pGpInfoFull = scale(pGpInfoFull, Size.Empty);
+            pGpInfoMin = scale(pGpInfoMin, Size.Empty);
         }
 
         private void setWindowSize()
