@@ -218,6 +218,7 @@ namespace Learn
                     }
                     File.Copy(bookBakDoubleName, bookName);
                 }
+                return false;
             }
             return true;
         }

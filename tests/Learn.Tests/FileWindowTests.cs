@@ -73,6 +73,22 @@ namespace Learn.Tests
                 Ui.WithDialog<FrmSave>(() => Ui.Click(main, "miSave_Click"), save =>
                 {
                     Ui.Get<CheckBox>(save, "chkDel").Checked = true;
+                    // A book that cannot be written (immutable, as root ignores the write bits) is
+                    // reported as not saved and stays unchanged.
+                    Process.Start("chattr", "+i " + Book()).WaitForExit();
+                    try
+                    {
+                        List<string> texts = Ui.Answer(YesThenOk, () => Ui.Click(save, "btnOK_Click"));
+                        string error = Ui.Get<FileMan>(save, "fileMan").ErrorMsg;
+                        Assert.False(string.IsNullOrEmpty(error));
+                        Assert.Equal("单词保存失败:" + error, texts.Last());
+                    }
+                    finally
+                    {
+                        Process.Start("chattr", "-i " + Book()).WaitForExit();
+                    }
+                    Assert.Equal(shipped, File.ReadAllLines(Book()));
+                    Assert.False(Ui.Get<bool>(save, "saved"));
                     Ui.Answer(YesThenOk, () => Ui.Click(save, "btnOK_Click"));
                 });
 
