@@ -1675,7 +1675,10 @@ namespace Learn
                             {
                                 currentSetting.BookIndex = 0;
                             }
-                            currentSetting.BookFileName = bookList[currentSetting.BookIndex].getValue();
+                            if (bookList.Count > 0)
+                            {
+                                currentSetting.BookFileName = bookList[currentSetting.BookIndex].getValue();
+                            }
                             break;
                         case "StartWord":
                             currentSetting.StartWord = se.getIntValue();

@@ -2691,7 +2691,7 @@ namespace Learn
             string info = "";
             int iLineNo = -1;
             iLineNo++;
-            if (first)
+            if (first && bookList.Count > 0)
             {
                 setListInfo(iLineNo, bookList[currentSetting.BookIndex].getKey() + "(" +
                     bookList[currentSetting.BookIndex].getValue() + ")");
@@ -4761,6 +4761,10 @@ namespace Learn
 
         private void miFileInfo_Click(object sender, EventArgs e)
         {
+            if (bookList.Count == 0)
+            {
+                return;
+            }
             FrmWordFileInfo frm = new FrmWordFileInfo();
             frm.StartPosition = FormStartPosition.CenterParent;
             frm.prepare(bgColor);

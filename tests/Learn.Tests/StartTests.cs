@@ -23,6 +23,22 @@ namespace Learn.Tests
             {
                 Ui.Close(main);
             }
+
+            // A settings file with no book entries starts with an empty book, and its book row
+            // opens nothing.
+            Ui.SetSetting("日语基础词汇", "");
+            main = Ui.StartMain();
+            try
+            {
+                Assert.Equal("", Ui.Get<TextBox>(main, "txtWords").Text.Trim());
+                Assert.Equal("0", Ui.Get<DataGridView>(main, "dgvInfo")[1, 1].Value.ToString());
+                Ui.Call(main, "dgvInfo_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 0));
+                Assert.Single(Application.OpenForms);
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
         }
     }
 }
