@@ -611,6 +611,11 @@ namespace Learn
                         line = dicFileReader.ReadLine();
                         line = line.Replace("<tab>", "\t");
                         wordLine = line.Split('\t');
+                        // A line without its three fields is skipped, so the lines after it are kept.
+                        if (wordLine.Length < 3)
+                        {
+                            continue;
+                        }
                         nhkWord = new NHKWord();
                         nhkWord.Writing = wordLine[0];
                         nhkWord.Reading = wordLine[1];

@@ -71,7 +71,8 @@ namespace Learn.Tests
             Reset();
             string sound = Path.Combine(Ui.Dir, "sound");
             Directory.CreateDirectory(sound);
-            File.WriteAllText(Path.Combine(sound, "sound.ini"), "学生<tab>がくせい<tab>gakusei.wav\n");
+            // A line without its three fields before the entry is skipped, not the end of the list.
+            File.WriteAllText(Path.Combine(sound, "sound.ini"), "学生\n学生<tab>がくせい<tab>gakusei.wav\n");
             File.WriteAllText(Path.Combine(sound, "gakusei.wav"), "RIFF");
             FrmMain main = Ui.StartMain();
             try
@@ -79,6 +80,7 @@ namespace Learn.Tests
                 Ui.Click(main, "btnRead_Click");
                 Assert.Contains("open \"" + sound + "/gakusei.wav\" alias MediaFile -> 0", Mci());
                 Assert.Contains("play MediaFile -> 0", Mci());
+                Assert.Equal(new[] { "学生\tがくせい\tgakusei.wav" }, File.ReadAllLines(Path.Combine(sound, "sound.ini")));
             }
             finally
             {
