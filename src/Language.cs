@@ -81,6 +81,7 @@ namespace Learn
                 case "ENGLISH":
                 case "AMERICA":
                 case "AMERICAN":
+                case "1252":
                     lang = LANGUAGE_ENGLISH;
                     break;
                 default:

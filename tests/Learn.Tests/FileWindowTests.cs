@@ -241,6 +241,21 @@ namespace Learn.Tests
                 Ui.Close(main);
             }
             Assert.Contains("Language=english", File.ReadAllLines(Path.Combine(Ui.Dir, "config", "setting.ini")));
+
+            // With no language set, a Western system (ANSI code page 1252) gets the English file.
+            Ui.SetSetting("Language", "");
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            main = Ui.StartMain();
+            try
+            {
+                Assert.Equal("Word", Ui.Get<GroupBox>(main, "gpWord").Text);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                Ui.Close(main);
+            }
         }
 
         [Fact]
