@@ -471,6 +471,7 @@ namespace Learn
                 fs.Write(buf, 0, length);
             }
             fs.Close();
+            decompressedStream.Close();
 
             String line = String.Empty;
             List<String> lines = new List<String>();

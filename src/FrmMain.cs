@@ -3750,7 +3750,7 @@ namespace Learn
                         exePath = exePath + "EBWin.exe";
                     }
 
-                    Process.Start(exePath, "/S=" + target);
+                    Process.Start(exePath, "/S=\"" + target + "\"");
                 }
                 catch (Exception ee)
                 {
@@ -3771,7 +3771,7 @@ namespace Learn
                         exePath = exePath + "BS3.exe";
                     }
 
-                    Process.Start(exePath, "/i " + target);
+                    Process.Start(exePath, "/i \"" + target + "\"");
                 }
                 catch (Exception ee)
                 {
@@ -3807,7 +3807,7 @@ namespace Learn
                 // The quotes keep a path containing spaces as one argument.
                 string cmd = @"open """ + waveFile + @""" alias " + aliasName;
                 int r = mciSendString(cmd, null, 0, IntPtr.Zero);
-                if (r != 0) return true;
+                if (r != 0) return false;
                 cmd = @"play " + aliasName;
                 mciSendString(cmd, null, 0, IntPtr.Zero);
                 return true;

@@ -89,7 +89,7 @@ namespace Learn
 
             dgvInfo.Rows.Clear();
             dgvInfo.Columns[1].Width = 180;
-            dgvInfo.Columns[2].Width = dgvInfo.Width - dgvInfo.Columns[0].Width;
+            dgvInfo.Columns[2].Width = dgvInfo.Width - dgvInfo.Columns[1].Width;
 
             // Passing bgColor as the value colour makes the whole section-header row one colour.
             addToView("◆基本信息", "", bgColor);

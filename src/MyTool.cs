@@ -196,6 +196,7 @@ namespace Learn
                     version.Memo = memo;
                     ReceiveStream.Close();
                 }
+                myResponse.Close();
             }
             catch
             {

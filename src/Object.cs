@@ -206,7 +206,9 @@ namespace Learn
             if (m.Msg == 0x14) // 禁掉处理背景的消息
             {
                 Graphics g = Graphics.FromHdc(m.WParam);
-                g.FillRectangle(new SolidBrush(_BackColor), this.ClientRectangle);
+                SolidBrush brush = new SolidBrush(_BackColor);
+                g.FillRectangle(brush, this.ClientRectangle);
+                brush.Dispose();
                 g.Dispose();
             }
             else

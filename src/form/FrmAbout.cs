@@ -173,7 +173,7 @@ namespace Learn.form
                 }
             }
 
-            if (iSelectedLineNo > 0)
+            if (iSelectedLineNo > -1)
             {
                 // A line containing "新語" toggles the picture on each click or key release. Any
                 // other line hides it.

@@ -377,13 +377,15 @@ namespace Learn.form
             }
             //填充TAB的当前索引标签的区域
             gp.FillRectangle(bs, tab.GetTabRect(e.Index));
+            bs.Dispose();
             //TAB的标题
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
             //写上TAB的标题
-            gp.DrawString(tab.TabPages[e.Index].Text, tab.Font, new SolidBrush(Color.Black),
+            gp.DrawString(tab.TabPages[e.Index].Text, tab.Font, Brushes.Black,
                 tab.GetTabRect(e.Index), sf);
+            sf.Dispose();
 
             //最後のTAB--右側の空き領域を塗りつぶす
             if (e.Index == tab.TabCount - 1)
@@ -395,6 +397,7 @@ namespace Learn.form
                 // the event and is not disposed.
                 gp = System.Drawing.Graphics.FromHwnd(tab.Handle);
                 gp.FillRectangle(bs, Rec.Right, Rec.Top, tab.Width - Rec.Right, Rec.Height + 5);
+                bs.Dispose();
                 gp.Dispose();
             }
         }

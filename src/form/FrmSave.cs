@@ -435,6 +435,7 @@ namespace Learn.form
             dlg.setParameter(wordsListAll, wordsListCurrent, this.bookValue, true);
             dlg.Opacity = 0;
             dlg.ShowDialog();
+            dlg.Dispose();
         }
         #endregion
 
