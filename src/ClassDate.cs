@@ -14,8 +14,8 @@ namespace Learn {
 
         public int DaysOfMonth(int year, int month) {
             // Month lengths for a common year; month must run from 1 to 12.
-            int[] ss1 = new int[] { 0x1f, 0x1c, 0x1f, 30, 0x1f, 30, 0x1f, 0x1f, 30, 0x1f, 30, 0x1f };
-            return ((((month == 2) && this.Leap(year)) ? 0x1d : ss1[month - 1]));
+            int[] monthDays = new int[] { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
+            return ((((month == 2) && this.Leap(year)) ? 29 : monthDays[month - 1]));
         }
 
         public int numDayOfWeek(int year, int month, int day) {
@@ -27,13 +27,12 @@ namespace Learn {
             }
             // Returns 0 for Sunday up to 6 for Saturday, matching strDayOfWeek. Example:
             // 2000-01-01 gives 6.
-            int w = (((((year + (year / 4)) - (year / 100)) + (year / 400)) + (((13 * month) + 8) / 5)) + day) % 7;
-            return w;
+            return (((((year + (year / 4)) - (year / 100)) + (year / 400)) + (((13 * month) + 8) / 5)) + day) % 7;
         }
 
         public string strDayOfWeek(int numDayOfWeek) {
-            string[] ss1 = new string[] { "日曜日", "月曜日", "火曜日", "水曜日", "木曜日", "金曜日", "土曜日" };
-            return ss1[numDayOfWeek];
+            string[] dayNames = new string[] { "日曜日", "月曜日", "火曜日", "水曜日", "木曜日", "金曜日", "土曜日" };
+            return dayNames[numDayOfWeek];
         }
 
         /// <summary>
@@ -41,33 +40,33 @@ namespace Learn {
         /// not Showa 64.
         /// </summary>
         public string getNengo(int year) {
-            int a;
+            int eraYear;
             string nen = "";
             if (year > 2018) {
-                a = year - 2018;
+                eraYear = year - 2018;
                 nen = "令和";
             } else if (year > 1988) {
-                a = year - 1988;
+                eraYear = year - 1988;
                 nen = "平成";
             } else if (year > 1925) {
-                a = year - 1925;
+                eraYear = year - 1925;
                 nen = "昭和";
             } else if (year > 1911) {
-                a = year - 1911;
+                eraYear = year - 1911;
                 nen = "大正";
             } else if (year > 1867) {
-                a = year - 1867;
+                eraYear = year - 1867;
                 nen = "明治";
             } else {
-                a = 0;
+                eraYear = 0;
                 nen = "";
             }
             if (nen != "") {
                 // An era's first year is written as 元年, not 1年.
-                if (a == 1) {
+                if (eraYear == 1) {
                     nen = nen + "元年";
                 } else {
-                    nen = nen + Convert.ToString(a) + "年";
+                    nen = nen + Convert.ToString(eraYear) + "年";
                 }
             }
             return nen;

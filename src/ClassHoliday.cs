@@ -232,22 +232,22 @@ namespace Learn
             {
                 return "";
             }
-            int nBuf;
+            int nWeekOfMonth;
             // This gives the week of the month the day falls in: days 1–7 give 1 and days 8–14
             // give 2. For example, day 14 gives 2 and day 15 gives 3.
             if ((day % 7) == 0)
             {
-                nBuf = day / 7;
+                nWeekOfMonth = day / 7;
             }
             else
             {
-                nBuf = (int)(day / 7) + 1;
+                nWeekOfMonth = day / 7 + 1;
             }
             int i = 0;
             while (true)
             {
                 if ((year >= nHoliday2[i, 0]) && (year <= nHoliday2[i, 1]) &&
-                   (month == nHoliday2[i, 2]) && (nBuf == nHoliday2[i, 3]))
+                   (month == nHoliday2[i, 2]) && (nWeekOfMonth == nHoliday2[i, 3]))
                 {
                     return sHoliday2[i];
                 }
