@@ -177,7 +177,7 @@ namespace Learn
                 StreamWriter sw = new StreamWriter(bookName, false, Encoding.UTF8);
                 String line = String.Empty;
                 char tab = '\t';
-                int iFlgNewFlg;
+                int iFlgToWrite;
                 foreach (Word w in wordsListAll)
                 {
                     if (delWords && w.DelFlg)
@@ -186,19 +186,19 @@ namespace Learn
                     }
                     if (updateDifficultFlg)
                     {
-                        iFlgNewFlg = w.NewFlg;
+                        iFlgToWrite = w.NewFlg;
                     }
                     else
                     {
-                        iFlgNewFlg = w.getFlg();
+                        iFlgToWrite = w.getFlg();
                     }
                     if (w.getDes().IndexOf("\n") > 0)
                     {
-                        line = w.getWord() + tab + w.getRead() + tab + "\"" + w.getDes() + "\"" + tab + iFlgNewFlg;
+                        line = w.getWord() + tab + w.getRead() + tab + "\"" + w.getDes() + "\"" + tab + iFlgToWrite;
                     }
                     else
                     {
-                        line = w.getWord() + tab + w.getRead() + tab + w.getDes() + tab + iFlgNewFlg;
+                        line = w.getWord() + tab + w.getRead() + tab + w.getDes() + tab + iFlgToWrite;
                     }
 
                     sw.WriteLine(line);
@@ -278,7 +278,6 @@ namespace Learn
             String fileName = currentSetting.BookFileName;
 
             String strPath = startupPath + dataDirName;
-            String strConfigPath = startupPath + configDirName;
             if (String.IsNullOrEmpty(fileName))
             {
                 return wordsListAll;
@@ -306,32 +305,32 @@ namespace Learn
 
             String line = String.Empty;
             Word word;
-            String[] lines;
+            String[] fields;
             int iWordCount = 0;
-            int iErrorPos = 0;
+            int iErrorCount = 0;
             int wordsCountPre;
             int wordsListAllCount;
-            string merString;
+            string des;
             while (sr.Peek() >= 0)
             {
                 line = sr.ReadLine();
                 word = null;
                 iWordCount++;
-                iErrorPos = 0;
+                iErrorCount = 0;
 
                 if (line.IndexOf("<tab>") > -1)
                 {
-                    lines = line.Split(new String[] { "<tab>" }, StringSplitOptions.None);
+                    fields = line.Split(new String[] { "<tab>" }, StringSplitOptions.None);
                 }
                 else
                 {
-                    lines = line.Split('\t');
+                    fields = line.Split('\t');
                 }
                 try
                 {
-                    if (lines.Length == 1)
+                    if (fields.Length == 1)
                     {
-                        if (lines[0].EndsWith("\""))
+                        if (fields[0].EndsWith("\""))
                         {
                             wordsListAllCount = wordsListAll.Count;
                             if (wordsListAllCount > 0
@@ -339,7 +338,7 @@ namespace Learn
                                 && wordsListAll[wordsListAllCount - 1].getDes().StartsWith("\""))
                             {
                                 word = wordsListAll[wordsListAllCount - 1];
-                                word.setDes(word.getDes() + '\n' + lines[0]);
+                                word.setDes(word.getDes() + '\n' + fields[0]);
                                 word.setFlg(1);//结果中含有分割符造成结果转义后算作单词结尾 把这个单词组合到上个单词里
                                 iWordCount--;//因为追加到前面的单词中了，所以单词计数-1
                                 continue;
@@ -347,12 +346,12 @@ namespace Learn
                         }
                         else
                         {
-                            word = new Word(iWordCount, lines[0], "", "");
+                            word = new Word(iWordCount, fields[0], "", "");
                         }
                     }
-                    else if (lines.Length == 2)
+                    else if (fields.Length == 2)
                     {
-                        if (lines[0].EndsWith("\""))
+                        if (fields[0].EndsWith("\""))
                         {
                             wordsCountPre = wordsListAll.Count;
                             if (wordsCountPre > 0
@@ -360,8 +359,8 @@ namespace Learn
                                 && wordsListAll[wordsCountPre - 1].getDes().StartsWith("\""))
                             {
                                 word = wordsListAll[wordsCountPre - 1];
-                                word.setDes(word.getDes() + '\n' + lines[0]);
-                                word.setFlg(lines[1]);//结果中含有分割符造成结果转义后算作单词结尾 把这个单词组合到上个单词里
+                                word.setDes(word.getDes() + '\n' + fields[0]);
+                                word.setFlg(fields[1]);//结果中含有分割符造成结果转义后算作单词结尾 把这个单词组合到上个单词里
                                 word.NewFlg = word.getFlg();//级别在续行中读到，NewFlg随之更新
                                 iWordCount--;//因为追加到前面的单词中了，所以单词计数-1
                                 continue;
@@ -369,39 +368,39 @@ namespace Learn
                         }
                         else
                         {
-                            word = new Word(iWordCount, lines[0], "", lines[1]);
+                            word = new Word(iWordCount, fields[0], "", fields[1]);
                         }
                     }
-                    else if (lines.Length == 3)
+                    else if (fields.Length == 3)
                     {
-                        if (String.IsNullOrEmpty(lines[1]))
+                        if (String.IsNullOrEmpty(fields[1]))
                         {
-                            word = new Word(iWordCount, lines[0], null, lines[2]);
+                            word = new Word(iWordCount, fields[0], null, fields[2]);
                         }
                         else
                         {
-                            word = new Word(iWordCount, lines[0], lines[1], lines[2]);
+                            word = new Word(iWordCount, fields[0], fields[1], fields[2]);
                         }
                     }
-                    else if (lines.Length == 4)
+                    else if (fields.Length == 4)
                     {//容错  解释里若有\t 则会进入这一分支 flag位置有问题。
-                        if (String.IsNullOrEmpty(lines[1]))
+                        if (String.IsNullOrEmpty(fields[1]))
                         {
-                            word = new Word(iWordCount, lines[0], null, lines[2]);
+                            word = new Word(iWordCount, fields[0], null, fields[2]);
                         }
                         else
                         {
-                            word = new Word(iWordCount, lines[0], lines[1], lines[2]);
+                            word = new Word(iWordCount, fields[0], fields[1], fields[2]);
                         }
-                        word.setFlg(lines[3]);
+                        word.setFlg(fields[3]);
                     }
                 }
                 catch
                 {
-                    iErrorPos++;
+                    iErrorCount++;
                     errorMsg = errorMsg + "message.invalid_char" + fileName + iWordCount + "\n";
                     word = null;
-                    if (iErrorPos >= 5)
+                    if (iErrorCount >= 5)
                     {
                         errorMsg += "message.too_many_errors";
                         return wordsListAll;
@@ -432,10 +431,10 @@ namespace Learn
             foreach (Word w in wordsListAll)
             {
                 //去掉开始和结束的引导符号 为了与单词本编辑功能相兼容
-                merString = w.getDes();
-                if (!String.IsNullOrEmpty(merString)
-                    && merString.StartsWith("\"") && merString.EndsWith("\"")){
-                    w.setDes(merString.Substring(1, merString.Length - 2));
+                des = w.getDes();
+                if (!String.IsNullOrEmpty(des)
+                    && des.StartsWith("\"") && des.EndsWith("\"")){
+                    w.setDes(des.Substring(1, des.Length - 2));
                 }
             }
             return wordsListAll;
@@ -474,7 +473,6 @@ namespace Learn
             decompressedStream.Close();
 
             String line = String.Empty;
-            List<String> lines = new List<String>();
 
             NHKWord nhkWord;
             String[] wordLine;
@@ -967,7 +965,6 @@ namespace Learn
         /// <returns></returns>
         public bool saveSetting(List<String> preSettingList , String startupPath)
         {
-            String dataPath = startupPath + dataDirName;
             String configPath = startupPath + configDirName;
             String strSettingFileName;
             StreamWriter sw;
@@ -1067,8 +1064,8 @@ namespace Learn
         /// <returns> 最大值和最小值范围 min max flg in (min,max)</returns>
         private int[] getMinMaxValue(Setting currentSetting)
         {
-            int iMinFlgValue = Value.MAX_DIFFICULTY + 1; // 设置的最大值配合 <设置为上限 功能使用
-            int iMaxFlgValue = -1;
+            int iMaxFlgValue = Value.MAX_DIFFICULTY + 1; // 设置的最大值配合 <设置为上限 功能使用
+            int iMinFlgValue = -1;
             int iDifficultyValue = currentSetting.DifficultyValue;
             if (iDifficultyValue >= 0)
             {
@@ -1077,27 +1074,26 @@ namespace Learn
                     case 0://'只练习选中的状态'
                         break;
                     case 1://'屏蔽比选中的小的'
-                        iMaxFlgValue = iDifficultyValue;
+                        iMinFlgValue = iDifficultyValue;
                         break;
                     case 2://'屏蔽比选中的大的'
-                        iMaxFlgValue = iDifficultyValue - 1;
+                        iMinFlgValue = iDifficultyValue - 1;
                         break;
                     case 3://'屏蔽掉选中的'
-                        iMinFlgValue = iDifficultyValue + 1;
-                        iMaxFlgValue = iDifficultyValue - 1;
+                        iMaxFlgValue = iDifficultyValue + 1;
+                        iMinFlgValue = iDifficultyValue - 1;
                         break;
                     case 4://'取消上限(取消下限相同)'
-                        iMinFlgValue = iDifficultyValue + 1;
-                        iMaxFlgValue = -1;
+                        iMaxFlgValue = iDifficultyValue + 1;
+                        iMinFlgValue = -1;
                         break;
                     case 5://'设置为上限'
-                        iMinFlgValue = iDifficultyValue;
-                        iMaxFlgValue = -1;
+                        iMaxFlgValue = iDifficultyValue;
+                        iMinFlgValue = -1;
                         break;
                 }
             }
-            int[] iMinMaxFlgArray = new Int32[2] { iMaxFlgValue, iMinFlgValue };
-            return iMinMaxFlgArray;
+            return new int[] { iMinFlgValue, iMaxFlgValue };
         }
         /// <summary>
         /// 根据当前配置生成当前的单词列表 这个列表再配合getArrangedList方法得到操作列表
@@ -1122,8 +1118,8 @@ namespace Learn
                 }
                 //注意：返回值里课数从1开始
                 List<int> dayList = memoryCurve.getLearnList(selectedDay, iAllClassCount);
-                int iFirstWordFlgIndex;
-                int iLastFirstWordFlgIndex;
+                int iFirstWordIndex;
+                int iEndWordIndex;
                 switch (currentSetting.TaskType)
                 {
                     case 0://'今日任务'
@@ -1132,9 +1128,9 @@ namespace Learn
                         {
                             break;
                         }
-                        iFirstWordFlgIndex = (selectedDay - 1) * currentSetting.WordsPerDay;
-                        iLastFirstWordFlgIndex = selectedDay * currentSetting.WordsPerDay;
-                        for (int index = iFirstWordFlgIndex; index < iLastFirstWordFlgIndex; index++)
+                        iFirstWordIndex = (selectedDay - 1) * currentSetting.WordsPerDay;
+                        iEndWordIndex = selectedDay * currentSetting.WordsPerDay;
+                        for (int index = iFirstWordIndex; index < iEndWordIndex; index++)
                         {
                             if (index >= wordsListAll.Count)
                             {
@@ -1154,9 +1150,9 @@ namespace Learn
                             {
                                 continue;
                             }
-                            iFirstWordFlgIndex = (dayList[i] - 1) * currentSetting.WordsPerDay;
-                            iLastFirstWordFlgIndex = dayList[i] * currentSetting.WordsPerDay;
-                            for (int index = iFirstWordFlgIndex; index < iLastFirstWordFlgIndex; index++)
+                            iFirstWordIndex = (dayList[i] - 1) * currentSetting.WordsPerDay;
+                            iEndWordIndex = dayList[i] * currentSetting.WordsPerDay;
+                            for (int index = iFirstWordIndex; index < iEndWordIndex; index++)
                             {
                                 if (index >= wordsListAll.Count)
                                 {
@@ -1173,9 +1169,9 @@ namespace Learn
                         //注意：课数判断时与“今日课”比较时用“课数”来比较，注意去掉的时候判断下标的时候课数要先-1
                         for (int i = 0; i < dayList.Count; i++)
                         {
-                            iFirstWordFlgIndex = (dayList[i] - 1) * currentSetting.WordsPerDay;
-                            iLastFirstWordFlgIndex = dayList[i] * currentSetting.WordsPerDay;
-                            for (int index = iFirstWordFlgIndex; index < iLastFirstWordFlgIndex; index++)
+                            iFirstWordIndex = (dayList[i] - 1) * currentSetting.WordsPerDay;
+                            iEndWordIndex = dayList[i] * currentSetting.WordsPerDay;
+                            for (int index = iFirstWordIndex; index < iEndWordIndex; index++)
                             {
                                 if (index >= wordsListAll.Count)
                                 {
@@ -1219,10 +1215,9 @@ namespace Learn
             {
                 String furi;
                 NHKWord nhkWord;
-                int wordsCountNHKWord;
-                int firstCharPlace;
+                int prefixLength;
                 int[] arrCompareHani;
-                int pcarr;
+                int nhkIndex;
                     
                 foreach (Word word in wordsListCurrent)
                 {
@@ -1231,20 +1226,19 @@ namespace Learn
                     {
                         //假名转片假名
                         furi = MyTool.changeToKata(word.getRead());
-                        wordsCountNHKWord = nhkWordList.Count;
 
                         //假名首字符
-                        firstCharPlace = 2;
+                        prefixLength = 2;
                         if (furi.Length == 1)
                         {
-                            firstCharPlace = 1;
+                            prefixLength = 1;
                         }
                         //取得此个数的检索判断范围
-                        arrCompareHani = getCompareHani(furi.Substring(0, firstCharPlace));
+                        arrCompareHani = getCompareHani(furi.Substring(0, prefixLength));
                         
-                        for (pcarr = arrCompareHani[0]; pcarr < arrCompareHani[1]; pcarr++)
+                        for (nhkIndex = arrCompareHani[0]; nhkIndex < arrCompareHani[1]; nhkIndex++)
                         {
-                            nhkWord = nhkWordList[pcarr];
+                            nhkWord = nhkWordList[nhkIndex];
                             if (nhkWord.Writing == word.getWord()
                                 || nhkWord.Reading == word.getRead()
                                 || nhkWord.Reading == furi)
@@ -1265,35 +1259,35 @@ namespace Learn
         /// <returns>检索范围的开始和结束位置 找不到时为-1</returns>
         public int[] getCompareHani(String firstChar)
         {
-            int[] iArray = { -1, -1 };
+            int[] range = { -1, -1 };
 
-            int ljpFirstCharIndex = nhkKeyList.IndexOf(firstChar.Substring(0, 1));
-            if (ljpFirstCharIndex == -1)
+            int keyIndex = nhkKeyList.IndexOf(firstChar.Substring(0, 1));
+            if (keyIndex == -1)
             {
-                return iArray;
+                return range;
             }
-            iArray[0] = nhkIndexList[ljpFirstCharIndex] - 1;
-            iArray[1] = nhkIndexList[ljpFirstCharIndex + 1];
+            range[0] = nhkIndexList[keyIndex] - 1;
+            range[1] = nhkIndexList[keyIndex + 1];
 
             //两个假名以上的，再折半缩小判断范围
             if (firstChar.Length == 2)
             {
-                ljpFirstCharIndex = nhkKeyList2.IndexOf(firstChar);
-                if (ljpFirstCharIndex != -1)
+                keyIndex = nhkKeyList2.IndexOf(firstChar);
+                if (keyIndex != -1)
                 {
-                    if (nhkIndexList2[ljpFirstCharIndex] - 1 > iArray[0])
+                    if (nhkIndexList2[keyIndex] - 1 > range[0])
                     {
-                        iArray[0] = nhkIndexList2[ljpFirstCharIndex] - 1;
+                        range[0] = nhkIndexList2[keyIndex] - 1;
                     }
 
-                    if (nhkIndexList2[ljpFirstCharIndex + 1] < iArray[1])
+                    if (nhkIndexList2[keyIndex + 1] < range[1])
                     {
-                        iArray[1] = nhkIndexList2[ljpFirstCharIndex + 1];
+                        range[1] = nhkIndexList2[keyIndex + 1];
                     }
                 }
             }
 
-            return iArray;
+            return range;
         }
         /// <summary>
         /// 判断当前单词是否应被添加 即该单词是否位于难度选定的区间范围内
@@ -1417,7 +1411,6 @@ namespace Learn
         /// </summary>
         public void readAndsSetSetting()
         {
-            String strPath = startupPath + dataDirName;
             String strConfigPath = startupPath + configDirName;
             String strSettingFileName = "";
             StreamReader sr = null;
@@ -1553,16 +1546,16 @@ namespace Learn
             {
                 for (int i = 0; i < Value.defautlIniSettingList.Count; i++)
                 {
-                    Value finding = Value.defautlIniSettingList[i];
-                    defaultValue2 = finding;
+                    Value defaultValue = Value.defautlIniSettingList[i];
+                    valueToFind = defaultValue;
                     bool contain = settingList.Exists(find);
                     if (!contain)
                     {
-                        Value after = new Value(finding.getKey() , finding.getIntValue());
-                        after.setValue(finding.getValue());
-                        after.IsComment = finding.IsComment;
-                        after.BInt = finding.BInt;
-                        settingList.Add(after);
+                        Value added = new Value(defaultValue.getKey() , defaultValue.getIntValue());
+                        added.setValue(defaultValue.getValue());
+                        added.IsComment = defaultValue.IsComment;
+                        added.BInt = defaultValue.BInt;
+                        settingList.Add(added);
                     }
                 }
                 
@@ -1849,10 +1842,10 @@ namespace Learn
                 }
             }
         }
-        private Value defaultValue2;
+        private Value valueToFind;
         private bool find(Value value)
         {
-            return defaultValue2.getKey() == value.getKey();
+            return valueToFind.getKey() == value.getKey();
         }
         private bool getBool(Value value)
         {
