@@ -107,8 +107,7 @@ namespace Learn
                 Directory.CreateDirectory(languagePah);
                 FileStream file = new FileStream(languagePah + "chinese.txt", FileMode.Create);
                 StreamWriter write = new StreamWriter(file);
-                string resourcestring = Resources.chinese.ToString();
-                write.Write(resourcestring);
+                write.Write(Resources.chinese.ToString());
                 write.Close();
                 file.Close();
             }
@@ -159,12 +158,11 @@ namespace Learn
                 FileStream file = new FileStream(languagePath + lang + ".txt", FileMode.Create);
                 //文件存储
                 StreamWriter write = new StreamWriter(file);
-                string resourcestring = Resources.chinese.ToString();
-                write.Write(resourcestring);
+                write.Write(Resources.chinese.ToString());
                 write.Close();
                 file.Close();
             }
-            string temp;
+            string line;
             //声明一个StreamReader,用来读取文件
             StreamReader reader = null;
             int equalsignindex = -1;
@@ -178,14 +176,14 @@ namespace Learn
                 while (reader.Peek() >= 0)
                 {
                     //逐行读出，按等号拆分为键和值
-                    temp = reader.ReadLine();
+                    line = reader.ReadLine();
                     // Splits at the first "=" only, so values may contain "="; lines with none are
                     // skipped.
-                    equalsignindex = temp.IndexOf("=");
+                    equalsignindex = line.IndexOf("=");
                     if (equalsignindex > -1)
                     {
-                        langKeyList.Add(temp.Substring(0, equalsignindex));
-                        langValueList.Add(temp.Substring(equalsignindex + 1));
+                        langKeyList.Add(line.Substring(0, equalsignindex));
+                        langValueList.Add(line.Substring(equalsignindex + 1));
                     }
                 }
                 //关闭reader
@@ -206,8 +204,8 @@ namespace Learn
             try
             {
                 // An unknown key gives -1, so the index throws and the text becomes "????".
-                int ll = langKeyList.IndexOf(strKeyName);
-                strValue = langValueList[ll];
+                int keyIndex = langKeyList.IndexOf(strKeyName);
+                strValue = langValueList[keyIndex];
                 // Turns the two-character "\n" written in files into a real line break.
                 strValue = strValue.Replace("\\n", "\n");
             }

@@ -70,8 +70,8 @@ namespace Learn
             {
                 // Keeps only the date part of startDate, dropping any time of day, so the later
                 // compare with DateTime.Today can match.
-                string[] curStartDate = startDate.ToString(DATE_FORMAT).Split('-');
-                dtStartDate = new DateTime(int.Parse(curStartDate[0]), int.Parse(curStartDate[1]), int.Parse(curStartDate[2]));
+                string[] dateParts = startDate.ToString(DATE_FORMAT).Split('-');
+                dtStartDate = new DateTime(int.Parse(dateParts[0]), int.Parse(dateParts[1]), int.Parse(dateParts[2]));
             }
             catch
             {
@@ -94,7 +94,7 @@ namespace Learn
             // Stays -1 when no listed day is today.
             todayIndex = -1;
 
-            string l;
+            string entry;
             for (int i = 1; i <= maxTaskCount; i++)
             {
                 newDate = newDate.AddDays(1);
@@ -102,23 +102,23 @@ namespace Learn
                 if (newDate == DateTime.Today)
                 {
                     todayIndex = i - 1;
-                    l = newDate.ToString("yyyy年MM月dd日'('ddd')'");
+                    entry = newDate.ToString("yyyy年MM月dd日'('ddd')'");
                 }
                 else
                 {
-                    l = newDate.ToString("yyyy年MM月dd日'('ddd')'");
+                    entry = newDate.ToString("yyyy年MM月dd日'('ddd')'");
                 }
 
                 // Pads one-digit numbers with a space so the entries line up in the list.
                 if (i < 10)
                 {
-                    l = " " + i + "-" + l;
+                    entry = " " + i + "-" + entry;
                 }
                 else
                 {
-                    l = i + "-" + l;
+                    entry = i + "-" + entry;
                 }
-                learnList.Add(l);
+                learnList.Add(entry);
             }
 
             // A plan that starts in the future selects its first day; otherwise its last.

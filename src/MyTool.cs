@@ -101,15 +101,11 @@ namespace Learn
             // A serialize and deserialize round trip gives a copy sharing no objects with src. src
             // must be a serializable Setting graph, or Serialize throws, or the cast throws
             // InvalidCastException.
-            Setting dist = null;
-
             MemoryStream memoryStream = new MemoryStream();
             BinaryFormatter binaryFormatter = new BinaryFormatter();
             binaryFormatter.Serialize(memoryStream, src);
             memoryStream.Position = 0;
-            dist = (Setting)binaryFormatter.Deserialize(memoryStream);
-
-            return dist;
+            return (Setting)binaryFormatter.Deserialize(memoryStream);
         }
         
         // 获得最近是否有新的版本
@@ -283,12 +279,12 @@ namespace Learn
             }
 
             // 查找NHK目录
-            int i;
+            int fileNumber;
             try
             {
                 // A non-numeric ID ends the search and returns the step 2 path, which was just
                 // found absent.
-                i = Int32.Parse(nhkFileID);
+                fileNumber = Int32.Parse(nhkFileID);
             }
             catch
             {
@@ -296,13 +292,13 @@ namespace Learn
             }
 
             // 3)
-            fileName = nhkdir + wavDir + "J" + nhkFileID.ToString().PadLeft(5, '0') + ".wav";
+            fileName = nhkdir + wavDir + "J" + nhkFileID.PadLeft(5, '0') + ".wav";
             if (MyTool.fileExist(fileName) != null)
             {
                 return fileName;
             }
             // 4)
-            fileName = nhkdir + sep + "J" + nhkFileID.ToString().PadLeft(5, '0') + ".wav";
+            fileName = nhkdir + sep + "J" + nhkFileID.PadLeft(5, '0') + ".wav";
             if (MyTool.fileExist(fileName) != null)
             {
                 return fileName;
@@ -312,19 +308,19 @@ namespace Learn
             // Buckets of 20000: up to 19999 goes to wav1, 20000 to 39999 to wav2, and so on, with
             // 80000 and above in wav5. For example, 45678 maps to wav3\J45678.wav. Zero and
             // negative IDs fall into wav1.
-            if (i <= 19999)
+            if (fileNumber <= 19999)
             {
                 dir = "wav1";
             }
-            else if (i <= 39999)
+            else if (fileNumber <= 39999)
             {
                 dir = "wav2";
             }
-            else if (i <= 59999)
+            else if (fileNumber <= 59999)
             {
                 dir = "wav3";
             }
-            else if (i <= 79999)
+            else if (fileNumber <= 79999)
             {
                 dir = "wav4";
             }
@@ -333,7 +329,7 @@ namespace Learn
                 dir = "wav5";
             }
             nhkdir = nhkdir + sep + dir;
-            fileName = nhkdir + sep + "J" + nhkFileID.ToString().PadLeft(5, '0') + ".wav";
+            fileName = nhkdir + sep + "J" + nhkFileID.PadLeft(5, '0') + ".wav";
 
             // This last path is returned without an existence check, so the caller must test it.
             return fileName;

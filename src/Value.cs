@@ -58,7 +58,7 @@ namespace Learn
             new Value("NHKPronDir", "", false),
             new Value("NHKPronFirst", 1),
             new Value("WordFontSize", 20),
-            new Value("MaxWordCount", 6000),
+            new Value("MaxWordCount", FileMan.iDefaultMaxWordCount),
             new Value("ShowCNCalendar", 1),
             new Value("BackgroundImage", "", false),
             new Value("BackColor", "Lavender", false),
