@@ -1506,20 +1506,20 @@ namespace Learn
             // addInfoRow creates 17 rows. setInfo later hides two of them in forgetting-curve mode
             // and three in range mode, so the height is divided by the visible count, e.g. 274 /
             // 15 = 18.
-            int ci = dgvInfo.Rows.Count;
+            int visibleRows = dgvInfo.Rows.Count;
             if (currentSetting.AllCurve)
             {
-                ci -= 2;
+                visibleRows -= 2;
             }
             else
             {
-                ci -= 3;
+                visibleRows -= 3;
             }
 
-            int h =dgvInfo.Height/ci;
+            int rowHeight =dgvInfo.Height/visibleRows;
             for (int i = 0; i < dgvInfo.Rows.Count; i++)
             {
-                dgvInfo.Rows[i].Height = h;
+                dgvInfo.Rows[i].Height = rowHeight;
             }
 
 			wordsListAll.Clear();
@@ -1616,8 +1616,7 @@ namespace Learn
                 // A colour that cannot be parsed leaves Lavender.
                 try
                 {
-                    object co = cc.ConvertFromString(currentSetting.BackColor);
-                    bgColor = (Color)co;
+                    bgColor = (Color)cc.ConvertFromString(currentSetting.BackColor);
                 }
                 catch
                 {
@@ -1778,9 +1777,7 @@ namespace Learn
 			miTaskTypeNew.Checked =false;
 			miTaskTypeReview.Checked =false;
 			miTaskTypeAll.Checked =false;
-			int iTaskType =currentSetting.TaskType;
-
-			switch (iTaskType)
+			switch (currentSetting.TaskType)
 			{
 				case 0:
 					miTaskTypeNew.Checked =true;
@@ -2586,19 +2583,19 @@ namespace Learn
             }
             else
             {
-                    string readOnly = word.getRead();
-                    readOnly = readOnly.Trim();
+                    string bareRead = word.getRead();
+                    bareRead = bareRead.Trim();
                     // One bracket pair around the reading is dropped. For example "[たべる]" becomes
                     // "【たべる】", followed by the description on the next line.
-                    if (readOnly.StartsWith("["))
+                    if (bareRead.StartsWith("["))
                     {
-                        readOnly = readOnly.Substring(1, readOnly.Length - 1).Trim();
+                        bareRead = bareRead.Substring(1, bareRead.Length - 1).Trim();
                     }
-                    if (readOnly.EndsWith("]"))
+                    if (bareRead.EndsWith("]"))
                     {
-                        readOnly = readOnly.Substring(0, readOnly.Length - 1).Trim();
+                        bareRead = bareRead.Substring(0, bareRead.Length - 1).Trim();
                     }
-                    strReadDesc ="【"+ readOnly + "】" + "\n" + word.getDes();
+                    strReadDesc ="【"+ bareRead + "】" + "\n" + word.getDes();
             }
             toolTipMain.SetToolTip(btnShowWord,strReadDesc);
             toolTipMain.SetToolTip(picResult, strReadDesc);
@@ -3122,10 +3119,10 @@ namespace Learn
 
                 txtWords.Text =this.GetWordString(currentWord).Replace("\n", "\r\n");
                 txtWords.Refresh();
-               bool needRestore =false;
+               bool difficultyChanges =false;
                if (trbDifficult.Value != 0)
                {
-                   needRestore =true;
+                   difficultyChanges =true;
                }
                 // With Tag at 1, this stores difficulty 0 in currentWord through
                 // trbDiffucult_ValueChanged.
@@ -3137,7 +3134,7 @@ namespace Learn
 				    // The next word follows after a short interval instead of a full one.
 				    timerMain.Interval =iQuickShowTimer;
 				}
-               if (!needRestore)
+               if (!difficultyChanges)
                {
                    setInfo();
                }
@@ -3431,20 +3428,20 @@ namespace Learn
                 }
                 else
                 {
-                    int selected =0;
+                    int caretLine =0;
                     int totalLength =0;
                     for (int i = 0; i < txtPractise.Lines.Length; i++)
                     {
                         totalLength += txtPractise.Lines[i].Length;
                         if (txtPractise.SelectionStart <= totalLength)
                         {
-                            selected = i;
+                            caretLine = i;
                             break;
                         }
                         totalLength += 2;
 
                     }
-                    str =txtPractise.Lines[selected].Trim();
+                    str =txtPractise.Lines[caretLine].Trim();
                 }
                 str = MyTool.changeToKata(str);
                 if (str == MyTool.changeToKata(currentWord.getWord()) ||
@@ -3531,21 +3528,21 @@ namespace Learn
             }
             //去掉全角スペース
             str = str.Replace("　", "");
-            int intb = 0;
+            int wordNo = 0;
             try
             {
-                // A number searches by word number. If int.Parse fails or gives 0, intb stays 0
+                // A number searches by word number. If int.Parse fails or gives 0, wordNo stays 0
                 // and the text is searched instead.
-                intb = int.Parse(str);
+                wordNo = int.Parse(str);
             }
             catch
             {
             }
-            int ia=0;
-            int ic =0;
-            if (intb != 0)
+            int matchCount=0;
+            int matchIndex =0;
+            if (wordNo != 0)
             {
-                str = intb.ToString();
+                str = wordNo.ToString();
             }
             else if (txtPractise.SelectedText.Trim() != "")
             {
@@ -3566,41 +3563,41 @@ namespace Learn
                         )
                     {
                         info += "\r\n" + getCompareStr(w);
-                        ia++;
-                        ic = j;
+                        matchCount++;
+                        matchIndex = j;
                     }
                 }
             }
 
-            if (ia == 0)
+            if (matchCount == 0)
             {
                 MyTool.ShowInfoMessageBox(language.getMessage("main.gppractise.msg.not_found_words"));
             }
-            else if (ia == 1)
+            else if (matchCount == 1)
             {
                 // For one match, jump to its entry, preferring the nearest earlier position, since
                 // a word can occur more than once in arrangedList. Setting hsWord.Value loads the
                 // word through hsWord_ValueChanged.
                 int value = hsWord.Value;
-                bool flg = false;
+                bool found = false;
                 hScrollBarSetValue = false;
                 for (int j = value - 1; j >= 0; j--)
                 {
-                    if (arrangedList[j] == ic)
+                    if (arrangedList[j] == matchIndex)
                     {
                         hsWord.Value = j + 1;
-                        flg = true;
+                        found = true;
                         break;
                     }
                 }
-                if (!flg)
+                if (!found)
                 {
                     for (int j = value ; j < arrangedList.Count; j++)
                     {
-                        if (arrangedList[j] == ic)
+                        if (arrangedList[j] == matchIndex)
                         {
                             hsWord.Value = j + 1;
-                            flg = true;
+                            found = true;
                             break;
                         }
                     }
@@ -3814,7 +3811,7 @@ namespace Learn
             }
             catch (System.Exception ee) 
             {
-                MyTool.ShowWarnMessageBox("播放文件出错。\n\n" + ee.Message.ToString());
+                MyTool.ShowWarnMessageBox("播放文件出错。\n\n" + ee.Message);
                 return false;
             }
         }
@@ -5026,9 +5023,9 @@ namespace Learn
             return strTitle + "\n" + strTips;
         }
 
-        private void addToView(string keyTitle, string comment, string iValue, Color foreColor)
+        private void addToView(string keyTitle, string comment, string key, Color foreColor)
         {
-            this.dgvInfo.Rows.Add(getToolTips(keyTitle,comment), "", iValue, keyTitle);
+            this.dgvInfo.Rows.Add(getToolTips(keyTitle,comment), "", key, keyTitle);
             this.dgvInfo[0, dgvInfo.Rows.Count - 1].Style.BackColor = bgColor;
             this.dgvInfo[0, dgvInfo.Rows.Count - 1].Style.ForeColor = Color.Black;
             this.dgvInfo[1, dgvInfo.Rows.Count - 1].Style.BackColor = Color.Lavender;
@@ -5043,9 +5040,9 @@ namespace Learn
         /// The columns are the tooltip title, the shown value, the key read by
         /// dgvInfo_CellDoubleClick, and the stored value.
         /// </summary>
-        private void addToView(string keyTitle, string comment,string KeyValue, string key, string value, Color foreColor)
+        private void addToView(string keyTitle, string comment,string shownValue, string key, string value, Color foreColor)
         {
-            this.dgvInfo.Rows.Add(getToolTips(keyTitle,comment), KeyValue, key, value);
+            this.dgvInfo.Rows.Add(getToolTips(keyTitle,comment), shownValue, key, value);
             this.dgvInfo[0, dgvInfo.Rows.Count - 1].Style.BackColor = bgColor;
             this.dgvInfo[0, dgvInfo.Rows.Count - 1].Style.ForeColor = Color.Black;
             this.dgvInfo[1, dgvInfo.Rows.Count - 1].Style.BackColor = Color.Lavender;
@@ -5081,7 +5078,7 @@ namespace Learn
         {
             // Column 2 holds the key and column 3 its value, as written by addToView.
             string key =dgvInfo[2, e.RowIndex].Value.ToString().Trim();
-            string iValue =dgvInfo[3, e.RowIndex].Value.ToString().Trim();
+            string value =dgvInfo[3, e.RowIndex].Value.ToString().Trim();
             switch (key)
             {
                 case "BookIndex":
@@ -5126,7 +5123,7 @@ namespace Learn
                 case "Random":
                     // The value column holds "True"/"False" or the localized yes text, and getBool
                     // accepts both.
-                    currentSetting.Random = !getBool(iValue);
+                    currentSetting.Random = !getBool(value);
                     if (currentSetting.Random)
                     {
                         dgvInfo[1, e.RowIndex].Value = language.getMessage("main.gpinfo.dgv.yes");
@@ -5299,22 +5296,22 @@ namespace Learn
         private void setRowHeight()
         {
             int height;
-            int l = 0;
+            int visibleRows = 0;
             foreach (DataGridViewRow r in this.dgvInfo.Rows)
             {
                 if (r.Visible)
                 {
-                    l++;
+                    visibleRows++;
                 }
             }
 
-            height = dgvInfo.Height / l;
+            height = dgvInfo.Height / visibleRows;
             for (int i = 0; i < dgvInfo.Rows.Count; i++)
             {
                 dgvInfo.Rows[i].Height = height;
             }
 
-            height = height * (l - 1);
+            height = height * (visibleRows - 1);
             dgvInfo.Rows[0].Height = dgvInfo.Height - height-1;
         }
 
