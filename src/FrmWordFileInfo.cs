@@ -63,18 +63,18 @@ namespace Learn
                 this.Height = this.pWindow.X - (this.pGrid.X - this.pGrid.Y);
             }
 
-            int[] temp = new int[Value.difficultArray.Length];
+            int[] rangeCounts = new int[Value.difficultArray.Length];
             foreach (Word w in wordsListCurrent)
             {
                 // NewFlg is used directly as an index, so it must lie in
                 // 0..difficultArray.Length-1; slot 0 counts memorized words and each later slot
                 // one difficulty level.
-                temp[w.NewFlg]++;
+                rangeCounts[w.NewFlg]++;
             }
-            int[] temp2 = new int[Value.difficultArray.Length];
+            int[] fileCounts = new int[Value.difficultArray.Length];
             foreach (Word w in wordsListAll)
             {
-                temp2[w.NewFlg]++;
+                fileCounts[w.NewFlg]++;
             }
             // Deletion marks are counted only within the current range, and shown only when
             // showAll is true.
@@ -100,23 +100,23 @@ namespace Learn
 
             addToView("◆整体统计结果", "", bgColor);
             addToView("  单词数量", wordsListAll.Count.ToString());
-            string temp3 = "";
+            string percentText = "";
             // An empty book shows "---" instead of dividing by zero; e.g. 30 memorized of 120
             // gives "25.0%".
             if (wordsListAll.Count > 0)
             {
-                temp3 = ((temp2[0] * 100.0) / wordsListAll.Count).ToString("0.0") + "%";
+                percentText = ((fileCounts[0] * 100.0) / wordsListAll.Count).ToString("0.0") + "%";
             }
             else
             {
-                temp3 = "---";
+                percentText = "---";
             }
-            addToView("  记忆百分比", temp3);
-            addToView("  已记忆单词数量", temp2[0]);
-            addToView("  未记忆单词总数量", wordsListAll.Count - temp2[0]);
-            for (int i = 1; i < temp2.Length; i++)
+            addToView("  记忆百分比", percentText);
+            addToView("  已记忆单词数量", fileCounts[0]);
+            addToView("  未记忆单词总数量", wordsListAll.Count - fileCounts[0]);
+            for (int i = 1; i < fileCounts.Length; i++)
             {
-                addToView("      " + Value.difficultArray[i], temp2[i]);
+                addToView("      " + Value.difficultArray[i], fileCounts[i]);
             }
 
             if (this.showAll)
@@ -124,17 +124,17 @@ namespace Learn
                 addToView("◆当前范围内统计结果", "", bgColor);
                 addToView("  单词数量", wordsListCurrent.Count);
                 if (wordsListCurrent.Count > 0)
-                { temp3 = ((temp[0] * 100.0) / wordsListCurrent.Count).ToString("0.0") + "%"; }
+                { percentText = ((rangeCounts[0] * 100.0) / wordsListCurrent.Count).ToString("0.0") + "%"; }
                 else
                 {
-                    temp3 = "---";
+                    percentText = "---";
                 }
-                addToView("  完成度", temp3);
-                addToView("  已记忆单词数量", temp[0].ToString());
-                addToView("  未记忆单词总数量", (wordsListCurrent.Count - temp[0]));
-                for (int i = 1; i < temp.Length; i++)
+                addToView("  完成度", percentText);
+                addToView("  已记忆单词数量", rangeCounts[0].ToString());
+                addToView("  未记忆单词总数量", (wordsListCurrent.Count - rangeCounts[0]));
+                for (int i = 1; i < rangeCounts.Length; i++)
                 {
-                    addToView("      " + Value.difficultArray[i], temp[i]);
+                    addToView("      " + Value.difficultArray[i], rangeCounts[i]);
                 }
                 addToView("  作删除标记的单词数量", delFlgCount);
             }
@@ -210,9 +210,9 @@ namespace Learn
                     MyTool.openFileOrUrl(path);
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                MyTool.ShowWarnMessageBox("文件打开出错。\n" + ex1.ToString());
+                MyTool.ShowWarnMessageBox("文件打开出错。\n" + ex.ToString());
             }
         }
 

@@ -89,7 +89,7 @@ namespace Learn.form
                 StreamWriter w = new StreamWriter(fs);
                 
                 //txtに操作
-                string txt = Learn.Properties.Resources.calendar_cn.ToString();
+                string txt = Learn.Properties.Resources.calendar_cn;
                 
                 //日历背景
                 if (!string.IsNullOrEmpty(calendarImgName))
@@ -122,7 +122,7 @@ namespace Learn.form
             {
                 // This name never exists as a file, so the File.Exists check below skips
                 // navigation and delFile finds nothing to delete.
-                this.urlName = "frmAbout:blank"; 
+                this.urlName = "about:blank"; 
             }
 
             //htmlを表示する
@@ -278,12 +278,12 @@ namespace Learn.form
             //当月天数
             int daysMonth = date.DaysOfMonth(year, month);
             //1号的星期数
-            int n1 = date.numDayOfWeek(year, month, 1);
-            string sTmp;
-            // cnt counts the cells from the cell of day 1 and n is the day number. With n1 = 3,
-            // the first three cells of row 0 stay blank. The post-increment blanks every cell
-            // after daysMonth days. Six rows of seven cover the worst case of a 31-day month
-            // starting on Saturday, which is 6 + 31 = 37 cells.
+            int firstWeekday = date.numDayOfWeek(year, month, 1);
+            string holiday;
+            // cnt counts the cells from the cell of day 1 and n is the day number. With
+            // firstWeekday = 3, the first three cells of row 0 stay blank. The post-increment
+            // blanks every cell after daysMonth days. Six rows of seven cover the worst case of a
+            // 31-day month starting on Saturday, which is 6 + 31 = 37 cells.
             for (int i = 0, n = 0, cnt = 0; i < dgvCalendar.Rows.Count; i++)
             {
                 for (int j = 0; j < dgvCalendar.Columns.Count; j++)
@@ -297,7 +297,7 @@ namespace Learn.form
                     dtc.Style.Font = this.fontBig;
                     dtc.ToolTipText = string.Empty;
 
-                    if (i == 0 && j < n1)
+                    if (i == 0 && j < firstWeekday)
                     {
                         continue;
                     }
@@ -307,7 +307,7 @@ namespace Learn.form
                     }
                     n++;
                     //tooltipの設定
-                    string cs = string.Empty;
+                    string toolTip = string.Empty;
                     // The today highlight and tooltip prefix appear only when the shown month is
                     // the current one.
                     if (year == DateTime.Now.Year && month == DateTime.Now.Month)
@@ -315,22 +315,22 @@ namespace Learn.form
                         if (n == DateTime.Now.Day)
                         {
                             dtc.Style.BackColor = this.todayColor;
-                            cs = "【今日】" + Environment.NewLine;
+                            toolTip = "【今日】" + Environment.NewLine;
                         }
                     }
-                    cs +=date.getNengo(year) + month + "月" + n + "日"
+                    toolTip +=date.getNengo(year) + month + "月" + n + "日"
                         + Environment.NewLine
                         + "(" + year + "年" + month + "月" + n + "日)";
                     //祝日
-                    sTmp = hol.strAnyHoliday(year, month, n);
+                    holiday = hol.strAnyHoliday(year, month, n);
                     // A holiday name takes precedence over the Sunday and Saturday colours and
                     // switches to the smaller font so both lines fit.
-                    if (sTmp != "")
+                    if (holiday != "")
                     {
-                        dtc.Value =n+Environment.NewLine+ sTmp;
+                        dtc.Value =n+Environment.NewLine+ holiday;
                         dtc.Style.ForeColor = Color.Red;
                         dtc.Style.Font=this.fontSmall;
-                        cs = cs + Environment.NewLine + sTmp;
+                        toolTip = toolTip + Environment.NewLine + holiday;
                     }
                     else
                     {
@@ -346,7 +346,7 @@ namespace Learn.form
                             dtc.Style.ForeColor = Color.Blue;
                         }
                     }
-                    dtc.ToolTipText = cs;
+                    dtc.ToolTipText = toolTip;
                 }
             }
             //最後のセルを選択する

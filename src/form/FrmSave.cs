@@ -35,12 +35,7 @@ namespace Learn.form
         /// Ends with a separator so the name from bookValue can be appended directly; the backup is
         /// that path plus ".bak".
         /// </summary>
-        private string strDataPath = Application.StartupPath +
-#if MONO_LINUX
-            "/data/";
-#else
-            "\\data\\";			// data路径
-#endif
+        private string strDataPath = Application.StartupPath + FileMan.dataDirName;			// data路径
 
         public bool delWords;		//  删除单词
         public bool delSaved;		//  已删除
