@@ -278,7 +278,7 @@ namespace Learn.Tests
         }
 
         [Fact]
-        public void TrayShowsRunningWordAsBalloonAndItsMenuCallsJobs()
+        public void TrayShowsRunningWordAsBalloonAndItsMenuItemsWork()
         {
             Ui.Reset();
             Ui.SetSetting("ShowBalloon", 1);

@@ -91,7 +91,7 @@ namespace Learn.Tests
             {
                 bmp.Save(Path.Combine(images, "bg.png"));
             }
-            string dir1 = Path.Combine(Ui.Dir, "data"), dir2 = Path.Combine(Ui.Dir, "config"), dir3 = Path.Combine(Ui.Dir, "help");
+            string ebwinDir = Path.Combine(Ui.Dir, "data"), bookshelfDir = Path.Combine(Ui.Dir, "config"), nhkDir = Path.Combine(Ui.Dir, "help");
             FrmMain main = Ui.StartMain();
             try
             {
@@ -107,8 +107,8 @@ namespace Learn.Tests
                     C<ComboBox>(d, "cmbDifficultyValue").SelectedIndex = 3;
                     C<CheckBox>(d, "chkDiffAutoAdd").Checked = false;
                     C<CheckBox>(d, "chkDiffAutoMinus").Checked = false;
-                    C<TextBox>(d, "txtEBWinDicDir").Text = dir1;
-                    C<TextBox>(d, "txtBSDicDir").Text = dir2;
+                    C<TextBox>(d, "txtEBWinDicDir").Text = ebwinDir;
+                    C<TextBox>(d, "txtBSDicDir").Text = bookshelfDir;
                     C<ComboBox>(d, "cmbDefaultDic").SelectedIndex = 1;
                     C<ComboBox>(d, "cmbBackgroundImage").SelectedItem = "bg.png";
                     C<ComboBox>(d, "cmbBackColor").SelectedItem = "LightYellow";
@@ -136,7 +136,7 @@ namespace Learn.Tests
                     C<TrackBar>(d, "trbTtsRate").Value = -4;
                     C<TrackBar>(d, "trbTtsVolumn").Value = 60;
                     C<ComboBox>(d, "cmbTtsFormat").SelectedIndex = 1;
-                    C<TextBox>(d, "txtNHKPronDir").Text = dir3;
+                    C<TextBox>(d, "txtNHKPronDir").Text = nhkDir;
                     C<CheckBox>(d, "chkNHKPronFirst").Checked = false;
                     Ui.Click(d, "btnOK_Click");
                 });
@@ -149,12 +149,12 @@ namespace Learn.Tests
             try
             {
                 Setting s = Ui.Get<Setting>(main, "currentSetting");
-                Assert.Equal(new object[] { true, true, true, true, true, true, 4, 3, false, false, dir1, dir2, 1, "bg.png", "LightYellow" },
+                Assert.Equal(new object[] { true, true, true, true, true, true, 4, 3, false, false, ebwinDir, bookshelfDir, 1, "bg.png", "LightYellow" },
                     new object[] { s.ShowDesc, s.ShowDescTogether, s.Random, s.Gyaku, s.HideRembered, s.ShowBalloon, s.DifficultyType, s.DifficultyValue,
                         s.DiffAutoAdd, s.DiffAutoMinus, s.EBWinDicDir, s.BSDicDir, s.DefaultDicIndex, s.BackgroundImage, s.BackColor });
                 Assert.Equal(new object[] { true, 20, "2026-11-05", 5, 8, true },
                     new object[] { s.AllCurve, s.WordsPerDay, s.StartDate, s.StartWord, s.ShowWordCount, s.PartCurve });
-                Assert.Equal(new object[] { 2, -4, 60, 1, dir3, false },
+                Assert.Equal(new object[] { 2, -4, 60, 1, nhkDir, false },
                     new object[] { s.TtsIndex, s.TtsRate, s.TtsVolumn, s.TtsFormat, s.NHKPronDir, s.NHKPronFirst });
             }
             finally

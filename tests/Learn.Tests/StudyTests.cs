@@ -7,7 +7,7 @@ using Xunit;
 namespace Learn.Tests
 {
     /// <summary>
-    /// The study jobs J2-J7 driven through FrmMain's own handlers and controls, then the rules
+    /// Studying driven through FrmMain's own handlers and controls, then the rules
     /// they rest on.
     /// </summary>
     public class StudyTests

@@ -10,7 +10,7 @@ using Xunit;
 namespace Learn.Tests
 {
     /// <summary>
-    /// The version check (J23) against the update-server stand-in, which the program reaches
+    /// The version check against the update-server stand-in, which the program reaches
     /// through http_proxy while MyTool's URL stays as it is.
     /// </summary>
     public class UpdateTests
