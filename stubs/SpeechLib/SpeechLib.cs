@@ -65,7 +65,7 @@ namespace SpeechLib
         public SpeechAudioFormatType Type { get; set; } = SpeechAudioFormatType.SAFTDefault;
     }
 
-    public class SpBaseStream
+    public class ISpeechBaseStream
     {
         public SpAudioFormat Format { get; set; } = new SpAudioFormat();
     }
@@ -73,7 +73,7 @@ namespace SpeechLib
     public interface SpVoice
     {
         SpObjectToken Voice { get; set; }
-        SpBaseStream AudioOutputStream { get; set; }
+        ISpeechBaseStream AudioOutputStream { get; set; }
         bool AllowAudioOutputFormatChangesOnNextSet { get; set; }
         int Rate { get; set; }
         int Volume { get; set; }
@@ -91,7 +91,7 @@ namespace SpeechLib
         };
 
         public SpObjectToken Voice { get; set; } = voices[0];
-        public SpBaseStream AudioOutputStream { get; set; } = new SpBaseStream();
+        public ISpeechBaseStream AudioOutputStream { get; set; } = new ISpeechBaseStream();
         public bool AllowAudioOutputFormatChangesOnNextSet { get; set; } = true;
         public int Rate { get; set; }
         public int Volume { get; set; } = 100;
