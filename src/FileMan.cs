@@ -209,7 +209,7 @@ namespace Learn
             }
             catch (Exception ex)
             {
-                errorMsg = ex.Message.ToString();
+                errorMsg = ex.Message;
                 if (File.Exists(bookBakDoubleName))
                 {
                     if (File.Exists(bookName))
